@@ -1,0 +1,278 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using EnvDTE;
+using System.Runtime.InteropServices;
+
+namespace Agilent.TMToolkit.VSWizards
+{
+	/// <summary>
+	/// This custom Windows Form dialog is shown when the user completes 
+	/// creation of a new instrument driver and session class using the VSXTTA wizard.  
+	/// It displays a readonly text box containing code in the language being used.  
+	/// The user may then use this dialog to paste the example code into the 
+	/// cs or VBNET file which was just created by the wizard.
+	/// </summary>
+    [ComVisible(false)]
+	public class PasteCodeDialog : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.Button m_pasteButton;
+		private System.Windows.Forms.TextBox m_textBox;
+		private System.Windows.Forms.LinkLabel m_linkLabel;
+		private System.ComponentModel.Container components = null;
+
+		private EnvDTE.DTE m_parentDTE;
+		private string m_language;
+
+		/// <summary>
+		/// Setup must be called before the dialog is shown, because the paste button uses the DTE
+		/// it stores.
+		/// </summary>
+		public PasteCodeDialog()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		/// <summary>
+		/// This is the only public method on the object.
+		/// Use it to setup the required private variables.
+		/// pasteText cannot be empty (or null) and dte cannot be null.
+		/// </summary>
+		/// <param name="pasteText">Text to be displayed in the text box.</param>
+		/// <param name="dte">Object representing the IDE in which this Wizard is running.</param>
+		/// <param name="language">String holding name of the programming language binary that Visual Studio will compile.</param>
+		[CLSCompliant(false)]
+		public void Setup(string pasteText, EnvDTE.DTE dte, string language)
+		{
+			// An empty string is rejected just like null, with the same exception type.
+			if ((pasteText == null) || (pasteText == string.Empty))
+			{	
+				throw new ArgumentNullException("pasteText");
+			}
+			if (dte == null)
+			{	
+				throw new ArgumentNullException("dte");
+			}
+
+			m_textBox.Text = pasteText;
+			m_parentDTE = dte;
+			// The language is not validated here; it is handed unchanged to the help dialog.
+			m_language = language;
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PasteCodeDialog));
+			this.m_pasteButton = new System.Windows.Forms.Button();
+			this.m_textBox = new System.Windows.Forms.TextBox();
+			this.m_linkLabel = new System.Windows.Forms.LinkLabel();
+			this.SuspendLayout();
+			// 
+			// m_pasteButton
+			// 
+			this.m_pasteButton.AccessibleDescription = ((string)(resources.GetObject("m_pasteButton.AccessibleDescription")));
+			this.m_pasteButton.AccessibleName = ((string)(resources.GetObject("m_pasteButton.AccessibleName")));
+			this.m_pasteButton.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_pasteButton.Anchor")));
+			this.m_pasteButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_pasteButton.BackgroundImage")));
+			this.m_pasteButton.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_pasteButton.Dock")));
+			this.m_pasteButton.Enabled = ((bool)(resources.GetObject("m_pasteButton.Enabled")));
+			this.m_pasteButton.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("m_pasteButton.FlatStyle")));
+			this.m_pasteButton.Font = ((System.Drawing.Font)(resources.GetObject("m_pasteButton.Font")));
+			this.m_pasteButton.Image = ((System.Drawing.Image)(resources.GetObject("m_pasteButton.Image")));
+			this.m_pasteButton.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("m_pasteButton.ImageAlign")));
+			this.m_pasteButton.ImageIndex = ((int)(resources.GetObject("m_pasteButton.ImageIndex")));
+			this.m_pasteButton.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("m_pasteButton.ImeMode")));
+			this.m_pasteButton.Location = ((System.Drawing.Point)(resources.GetObject("m_pasteButton.Location")));
+			this.m_pasteButton.Name = "m_pasteButton";
+			this.m_pasteButton.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("m_pasteButton.RightToLeft")));
+			this.m_pasteButton.Size = ((System.Drawing.Size)(resources.GetObject("m_pasteButton.Size")));
+			this.m_pasteButton.TabIndex = ((int)(resources.GetObject("m_pasteButton.TabIndex")));
+			this.m_pasteButton.Text = resources.GetString("m_pasteButton.Text");
+			this.m_pasteButton.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("m_pasteButton.TextAlign")));
+			this.m_pasteButton.Visible = ((bool)(resources.GetObject("m_pasteButton.Visible")));
+			this.m_pasteButton.Click += new System.EventHandler(this.m_pasteButton_Click);
+			// 
+			// m_textBox
+			// 
+			this.m_textBox.AccessibleDescription = ((string)(resources.GetObject("m_textBox.AccessibleDescription")));
+			this.m_textBox.AccessibleName = ((string)(resources.GetObject("m_textBox.AccessibleName")));
+			this.m_textBox.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_textBox.Anchor")));
+			this.m_textBox.AutoSize = ((bool)(resources.GetObject("m_textBox.AutoSize")));
+			this.m_textBox.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_textBox.BackgroundImage")));
+			this.m_textBox.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_textBox.Dock")));
+			this.m_textBox.Enabled = ((bool)(resources.GetObject("m_textBox.Enabled")));
+			this.m_textBox.Font = ((System.Drawing.Font)(resources.GetObject("m_textBox.Font")));
+			this.m_textBox.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("m_textBox.ImeMode")));
+			this.m_textBox.Location = ((System.Drawing.Point)(resources.GetObject("m_textBox.Location")));
+			this.m_textBox.MaxLength = ((int)(resources.GetObject("m_textBox.MaxLength")));
+			this.m_textBox.Multiline = ((bool)(resources.GetObject("m_textBox.Multiline")));
+			this.m_textBox.Name = "m_textBox";
+			this.m_textBox.PasswordChar = ((char)(resources.GetObject("m_textBox.PasswordChar")));
+			this.m_textBox.ReadOnly = true;
+			this.m_textBox.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("m_textBox.RightToLeft")));
+			this.m_textBox.ScrollBars = ((System.Windows.Forms.ScrollBars)(resources.GetObject("m_textBox.ScrollBars")));
+			this.m_textBox.Size = ((System.Drawing.Size)(resources.GetObject("m_textBox.Size")));
+			this.m_textBox.TabIndex = ((int)(resources.GetObject("m_textBox.TabIndex")));
+			this.m_textBox.TabStop = false;
+			this.m_textBox.Text = resources.GetString("m_textBox.Text");
+			this.m_textBox.TextAlign = ((System.Windows.Forms.HorizontalAlignment)(resources.GetObject("m_textBox.TextAlign")));
+			this.m_textBox.Visible = ((bool)(resources.GetObject("m_textBox.Visible")));
+			this.m_textBox.WordWrap = ((bool)(resources.GetObject("m_textBox.WordWrap")));
+			// 
+			// m_linkLabel
+			// 
+			this.m_linkLabel.AccessibleDescription = ((string)(resources.GetObject("m_linkLabel.AccessibleDescription")));
+			this.m_linkLabel.AccessibleName = ((string)(resources.GetObject("m_linkLabel.AccessibleName")));
+			this.m_linkLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_linkLabel.Anchor")));
+			this.m_linkLabel.AutoSize = ((bool)(resources.GetObject("m_linkLabel.AutoSize")));
+			this.m_linkLabel.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_linkLabel.Dock")));
+			this.m_linkLabel.Enabled = ((bool)(resources.GetObject("m_linkLabel.Enabled")));
+			this.m_linkLabel.Font = ((System.Drawing.Font)(resources.GetObject("m_linkLabel.Font")));
+			this.m_linkLabel.Image = ((System.Drawing.Image)(resources.GetObject("m_linkLabel.Image")));
+			this.m_linkLabel.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("m_linkLabel.ImageAlign")));
+			this.m_linkLabel.ImageIndex = ((int)(resources.GetObject("m_linkLabel.ImageIndex")));
+			this.m_linkLabel.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("m_linkLabel.ImeMode")));
+			this.m_linkLabel.LinkArea = ((System.Windows.Forms.LinkArea)(resources.GetObject("m_linkLabel.LinkArea")));
+			this.m_linkLabel.Location = ((System.Drawing.Point)(resources.GetObject("m_linkLabel.Location")));
+			this.m_linkLabel.Name = "m_linkLabel";
+			this.m_linkLabel.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("m_linkLabel.RightToLeft")));
+			this.m_linkLabel.Size = ((System.Drawing.Size)(resources.GetObject("m_linkLabel.Size")));
+			this.m_linkLabel.TabIndex = ((int)(resources.GetObject("m_linkLabel.TabIndex")));
+			this.m_linkLabel.TabStop = true;
+			this.m_linkLabel.Text = resources.GetString("m_linkLabel.Text");
+			this.m_linkLabel.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("m_linkLabel.TextAlign")));
+			this.m_linkLabel.Visible = ((bool)(resources.GetObject("m_linkLabel.Visible")));
+			this.m_linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.m_linkLabel_LinkClicked);
+			// 
+			// PasteCodeDialog
+			// 
+			this.AcceptButton = this.m_pasteButton;
+			this.AccessibleDescription = ((string)(resources.GetObject("$this.AccessibleDescription")));
+			this.AccessibleName = ((string)(resources.GetObject("$this.AccessibleName")));
+			this.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("$this.Anchor")));
+			this.AutoScaleBaseSize = ((System.Drawing.Size)(resources.GetObject("$this.AutoScaleBaseSize")));
+			this.AutoScroll = ((bool)(resources.GetObject("$this.AutoScroll")));
+			this.AutoScrollMargin = ((System.Drawing.Size)(resources.GetObject("$this.AutoScrollMargin")));
+			this.AutoScrollMinSize = ((System.Drawing.Size)(resources.GetObject("$this.AutoScrollMinSize")));
+			this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
+			this.ClientSize = ((System.Drawing.Size)(resources.GetObject("$this.ClientSize")));
+			this.Controls.Add(this.m_linkLabel);
+			this.Controls.Add(this.m_textBox);
+			this.Controls.Add(this.m_pasteButton);
+			this.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("$this.Dock")));
+			this.Enabled = ((bool)(resources.GetObject("$this.Enabled")));
+			this.Font = ((System.Drawing.Font)(resources.GetObject("$this.Font")));
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("$this.ImeMode")));
+			this.Location = ((System.Drawing.Point)(resources.GetObject("$this.Location")));
+			this.MaximizeBox = false;
+			this.MaximumSize = ((System.Drawing.Size)(resources.GetObject("$this.MaximumSize")));
+			this.MinimizeBox = false;
+			this.MinimumSize = ((System.Drawing.Size)(resources.GetObject("$this.MinimumSize")));
+			this.Name = "PasteCodeDialog";
+			this.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("$this.RightToLeft")));
+			this.ShowInTaskbar = false;
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
+			this.StartPosition = ((System.Windows.Forms.FormStartPosition)(resources.GetObject("$this.StartPosition")));
+			this.Text = resources.GetString("$this.Text");
+			this.Visible = ((bool)(resources.GetObject("$this.Visible")));
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		/// <summary>
+		/// When the user presses the "Paste" button this function:
+		/// 1. Obtains an interface to the text editor which is currently active.
+		/// 2. Obtains an interface to the text cursor within that text editor.
+		/// 3. Removes the extra \r characters that the text box inserts and inserts the code.
+		/// 4. Performs a SmartFormat operation to fix up code indentation issues.
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void m_pasteButton_Click(object sender, System.EventArgs e)
+		{
+			// With no active document, or no text selection, the click returns before the try
+			// block, so the dialog stays open and no error is shown.
+			EnvDTE.Document activeDoc = ((EnvDTE._DTE)m_parentDTE).ActiveDocument;
+			if (activeDoc == null)
+			{
+				return;
+			}
+
+			object getSelection = activeDoc.Selection;
+			if (getSelection == null)
+			{
+				return;
+			}
+
+			EnvDTE.TextSelection textSel = (EnvDTE.TextSelection)getSelection;
+			if (textSel == null)
+			{
+				return;
+			}
+
+			// Collapses each doubled carriage return the text box produces into a single line
+			// break, so "a\r\r\nb" becomes "a\r\nb" before it reaches the editor.
+			string stringToInsert = m_textBox.Text.Replace("\r\r\n", "\r\n");
+			try
+			{
+				textSel.Insert(stringToInsert, (int)vsInsertFlags.vsInsertFlagsInsertAtStart);
+				textSel.SmartFormat();
+			}
+			catch (Exception exc)
+            {
+                // Don't localize "PasteCodeFailed_Title", this is the name of the Resource String object.
+				string caption = ResMgr.GetString("PasteCodeFailed_Title");
+				// Don't localize "PasteCodeFailed", this is the name of the Resource String object.
+				string resString = ResMgr.GetString("PasteCodeFailed");
+	           
+				// The exception message fills the first placeholder of the localized format
+				// string.
+				string message = string.Format(resString, exc.Message.ToString());
+				MessageBox.Show(this, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			finally
+			{
+				// Runs after either the insert or the error message box, so the dialog closes
+				// whether the paste succeeded or failed.
+				this.Close();
+			}
+		}
+
+		private void m_linkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		{
+			HelpOnCodePasteDialog helpOnCodePasteDialog = new HelpOnCodePasteDialog();
+			helpOnCodePasteDialog.Setup(m_language);
+			helpOnCodePasteDialog.TopMost = true;
+			// Shown modeless, so this dialog stays usable while the help is open.
+			helpOnCodePasteDialog.Show();
+		}
+	}
+}
