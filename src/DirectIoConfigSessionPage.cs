@@ -105,7 +105,7 @@ namespace Agilent.TMToolkit.VSWizards
 
 			SessionDriverType sessionDriverType = theWizard.SessionDriverTypeBeingCreated;
 			// Only native session drivers are handled here; any other type throws.
-			if (sessionDriverType != SessionDriverType.Native)
+			if (sessionDriverType != SessionDriverType.DirectIO)
 			{
 				throw new System.InvalidOperationException( 
 					"Internal Error:  Bad SessionDriverType " + ConfigStoreUtils.SessionDriverTypeString(

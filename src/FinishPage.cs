@@ -278,7 +278,7 @@ namespace Agilent.TMToolkit.VSWizards
             if (this.CreateDriverSession)
             {
                 SessionDriverType sdt = this.SessionDriverType;
-                if (sdt == SessionDriverType.VXIplugandplay)
+                if (sdt == SessionDriverType.Vxipnp)
                 {
                     string prefix = Prefix;
                     string existing = VxipnpWrapperUtils.PathToExistingWrapper(prefix);

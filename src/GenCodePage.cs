@@ -180,10 +180,10 @@ namespace Agilent.TMToolkit.VSWizards
             IviSession session = parentNewDriverWizard.IviSession;
             SessionDriverType sessionDriverType = parentNewDriverWizard.SessionDriverTypeBeingCreated;
             string typeName = null;
-            // Only HpeSessionDriver sessions read the type name through
+            // Only Vxipnp sessions read the type name through
             // VxipnpSessionDriverTypeManager; every other driver type goes through
             // IviCSessionDriverTypeManager.
-            if (sessionDriverType == SessionDriverType.HpeSessionDriver)
+            if (sessionDriverType == SessionDriverType.Vxipnp)
             {
                 typeName = VxipnpSessionDriverTypeManager.GetTypeNameDataComponentValue(session);
             }

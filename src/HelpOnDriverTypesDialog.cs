@@ -314,7 +314,7 @@ namespace Agilent.TMToolkit.VSWizards
 		private void m_vppRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (this.m_vppRadioButton.Checked)
-				this.SetRadioButton(Agilent.TMFramework.InternalUtils.SessionDriverType.Vpp);
+				this.SetRadioButton(Agilent.TMFramework.InternalUtils.SessionDriverType.Vxipnp);
 		}
 
 		private void m_iviCRadioButton_CheckedChanged(object sender, System.EventArgs e)
@@ -337,7 +337,7 @@ namespace Agilent.TMToolkit.VSWizards
                 case Agilent.TMFramework.InternalUtils.SessionDriverType.DirectIO:
                     stream = s_directIoStream;
                     break;
-                case Agilent.TMFramework.InternalUtils.SessionDriverType.Vpp:
+                case Agilent.TMFramework.InternalUtils.SessionDriverType.Vxipnp:
                     stream = s_vppStream;
                     break;
                 case Agilent.TMFramework.InternalUtils.SessionDriverType.IviC:

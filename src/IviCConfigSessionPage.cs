@@ -187,10 +187,10 @@ namespace Agilent.TMToolkit.VSWizards
             IviConfigStore iviConfigStore = parentWiz.IviConfigStore;
             IviHardwareAsset iviHardwareAsset = parentWiz.IviHardwareAsset;
             SessionDriverType sessDrvrType = parentWiz.SessionDriverTypeBeingCreated;
-            // Only IviC and IviS sessions are configured here. Any other type means the wizard
+            // Only IviC and IviCom sessions are configured here. Any other type means the wizard
             // routed here wrongly, so entering throws InvalidOperationException instead of setting
             // up a session of the wrong kind.
-            if (sessDrvrType != SessionDriverType.IviS && sessDrvrType != SessionDriverType.IviC)
+            if (sessDrvrType != SessionDriverType.IviCom && sessDrvrType != SessionDriverType.IviC)
             {
                 string message =
                     "Internal Error: Bad SessionDriverType " +
@@ -268,7 +268,7 @@ namespace Agilent.TMToolkit.VSWizards
             // Both must be set before it is handed to later pages.
             iviSession.HardwareAsset = iviHardwareAsset;
 
-            // get the driver's IviS/IviComDriverSoftwareModule
+            // get the driver's IviC/IviComDriverSoftwareModule
             SessionDriverType sessDriverTypeBeingCreated = 
                 parentWiz.SessionDriverTypeBeingCreated;
             string prefix = parentWiz.Prefix;
@@ -278,7 +278,7 @@ namespace Agilent.TMToolkit.VSWizards
             try
             {
                 // IviC drivers are looked up with the IviC finder. Every other type, which after
-                // the entry check means IviS, uses the COM driver finder. Both are keyed by
+                // the entry check means IviCom, uses the COM driver finder. Both are keyed by
                 // prefix.
                 if (sessDriverTypeBeingCreated == SessionDriverType.IviC) {
                     iviSoftwareModule = 

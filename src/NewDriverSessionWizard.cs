@@ -780,7 +780,7 @@ namespace Agilent.TMToolkit.VSWizards
 				case Agilent.TMFramework.InternalUtils.SessionDriverType.DirectIO:  // direct IO
 					references = this.m_projectReferencesDirectIO;
 					break;
-				case Agilent.TMFramework.InternalUtils.SessionDriverType.VxiPlugAndPlay:  // Vxi plug & play
+				case Agilent.TMFramework.InternalUtils.SessionDriverType.Vxipnp:  // Vxi plug & play
 					references = this.m_projectReferencesVxipnp;
 					break;
 				case Agilent.TMFramework.InternalUtils.SessionDriverType.IviC:  // IviC
@@ -805,7 +805,7 @@ namespace Agilent.TMToolkit.VSWizards
 				case Agilent.TMFramework.InternalUtils.SessionDriverType.DirectIO:  // direct IO
 					copyLocalDefaults = this.m_projectReferencesCopyLocalDirectIO;
 					break;
-				case Agilent.TMFramework.InternalUtils.SessionDriverType.VxiPlugAndPlay:  // Vxi plug & play
+				case Agilent.TMFramework.InternalUtils.SessionDriverType.Vxipnp:  // Vxi plug & play
 					copyLocalDefaults = this.m_projectReferencesCopyLocalVxipnp;
 					break;
 				case Agilent.TMFramework.InternalUtils.SessionDriverType.IviC:  // IviC
@@ -831,7 +831,7 @@ namespace Agilent.TMToolkit.VSWizards
 				case Agilent.TMFramework.InternalUtils.SessionDriverType.DirectIO:  // direct IO
 					namespaces = this.m_projectImportNamespacesDirectIO;
 					break;
-				case Agilent.TMFramework.InternalUtils.SessionDriverType.VxiPlugAndPlay:  // Vxi plug & play
+				case Agilent.TMFramework.InternalUtils.SessionDriverType.Vxipnp:  // Vxi plug & play
 					namespaces = this.m_projectImportNamespacesVxipnp;
 					break;
 				case Agilent.TMFramework.InternalUtils.SessionDriverType.IviC:  // IviC
@@ -892,7 +892,7 @@ namespace Agilent.TMToolkit.VSWizards
 			string fileName = null;
 			string pathToAssembly = null;
 			// Any type other than VXIplug&play is treated as IviC here.
-			if(sessionDriverType == SessionDriverType.VxiPlugAndPlay)
+			if(sessionDriverType == SessionDriverType.Vxipnp)
 			{   
 				// VXIplug&play
 				fileName = 
@@ -980,7 +980,7 @@ namespace Agilent.TMToolkit.VSWizards
 			string prefix = Prefix;
 
 			string pathToAssembly = null;
-			if(sessionDriverType == SessionDriverType.VxiPlugAndPlay)
+			if(sessionDriverType == SessionDriverType.Vxipnp)
 			{ 
 				pathToAssembly  = VxipnpWrapperUtils.PathToExistingWrapper(prefix);
 			}
@@ -998,7 +998,7 @@ namespace Agilent.TMToolkit.VSWizards
 			if(pathToAssembly == string.Empty)
 			{
 				string pattern = ResMgr.GetString("Assembly_Deleted");
-				if(sessionDriverType == SessionDriverType.VxiPlugAndPlay)
+				if(sessionDriverType == SessionDriverType.Vxipnp)
 				{
 					pathToAssembly = VxipnpWrapperUtils.
 						UserCreatedWrapperFullFileName(prefix);
@@ -1033,7 +1033,7 @@ namespace Agilent.TMToolkit.VSWizards
 				
 			// set the references block to the output parms of this function
 			className = prefix;
-			if(sessionDriverType == SessionDriverType.VxiPlugAndPlay)
+			if(sessionDriverType == SessionDriverType.Vxipnp)
 			{ 
 				// VXIplug&play
 				nameSpace = "Agilent.TMFramework.InstrumentDriverInterop.VxipnpWrappers";
@@ -1130,7 +1130,7 @@ namespace Agilent.TMToolkit.VSWizards
 			// In the OnLoad() we're here extracting what session type this is
 			// before we go to page 0!
 			//
-			if( sessionDriverType == SessionDriverType.VxiPlugAndPlay )
+			if( sessionDriverType == SessionDriverType.Vxipnp )
 			{      
 				// A VXIplug&play session must carry its prefix as a session data component; a
 				// missing or empty prefix throws instead of continuing with no wrapper name.

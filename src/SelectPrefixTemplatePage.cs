@@ -9,12 +9,8 @@ using System.Windows.Forms;
 using Agilent.TMFramework;
 using Agilent.TMFramework.InstrumentIO;
 using Agilent.TMFramework.InternalUtils;
-using Agilent.TMFramework.InternalUtils.IOUtils;
-using Agilent.TMFramework.InternalUtils.Logging;
 using Agilent.TMFramework.InternalUtils.WinForms;
-using Agilent.TMFramework.InternalUtils.XmlConfigPersistence;
 using Agilent.TMToolkit.Utils;
-using Agilent.TMToolkit.VSWizards.Utils;
 
 #endregion //Using Directives
 

@@ -1,4 +1,3 @@
-using Agilent.TMFramework.InstrumentDriverInterop.Design.InternalUtils.VppParseUtil;
 using Agilent.TMFramework.InternalUtils;
 using Agilent.TMFramework.InternalUtils.WinForms;
 using System;
@@ -406,7 +405,7 @@ namespace Agilent.TMToolkit.VSWizards
 
 			if (m_directIoRadioButton.Checked)
 			{
-				theWizard.SessionDriverTypeBeingCreated = SessionDriverType.DirectIo;
+				theWizard.SessionDriverTypeBeingCreated = SessionDriverType.DirectIO;
 				toPage = theWizard.DirectIoConfigSessionPage;
 
 			}

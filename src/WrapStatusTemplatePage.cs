@@ -7,11 +7,6 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using Agilent.TMFramework;
 using Agilent.TMFramework.InternalUtils;
-using VppParseUtil = Agilent.TMFramework.InstrumentDriverInterop.Design.InternalUtils.VppParseUtil;
-using VppAttributeCoercionList = Agilent.TMFramework.InstrumentDriverInterop.Design.InternalUtils.VppAttributeCoercionList;
-using VppIviCAttributeCoercionInfo = Agilent.TMFramework.InstrumentDriverInterop.Design.InternalUtils.VppIviCAttributeCoercionInfo;
-using VppHandleCoercionInfo = Agilent.TMFramework.InstrumentDriverInterop.Design.InternalUtils.VppHandleCoercionInfo;
-using VppAttributeDescriptionInfo = Agilent.TMFramework.InstrumentDriverInterop.Design.InternalUtils.VppAttributeDescriptionInfo;
 using Agilent.TMFramework.InstrumentDriverInterop.Design;
 using Agilent.TMFramework.InternalUtils.WinForms;
 
