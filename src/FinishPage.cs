@@ -476,7 +476,7 @@ namespace Agilent.TMToolkit.VSWizards
                 return string.Empty;
 
 			string path = System.IO.Path.GetDirectoryName(aDTE.FullName);
-			string rel = @"HTML\XMLLinks\1033";
+			string rel = System.IO.Path.Combine(System.IO.Path.Combine("HTML", "XMLLinks"), "1033");
 			string ret = System.IO.Path.Combine(path, rel);
 			return ret;
 		}
