@@ -60,6 +60,8 @@ namespace Agilent.TMFramework.InternalUtils
 			m_closeButton.Location = new Point(433, 350);
 			m_closeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			m_closeButton.DialogResult = DialogResult.OK;
+			m_closeButton.TabIndex = 0;	// focus on Close, not on the body, when shown
+			m_bodyTextBox.TabIndex = 1;
 			Text = "Error Report";
 			ClientSize = new Size(520, 385);
 			StartPosition = FormStartPosition.CenterParent;
