@@ -10,8 +10,7 @@ namespace Agilent.TMToolkit.Utils
 	{
 		// Name and namespace of the wrapper's public class named after the prefix (ignoring case);
 		// both empty when the assembly cannot be loaded or has no such class. path is the
-		// assembly file, or its folder with fileName in it. The assembly is loaded with
-		// Assembly.LoadFrom, so a path already loaded in this process is not read again.
+		// assembly file, or its folder with fileName in it.
 		public static void GetClassNameNameSpaceFromWrapper(string prefix, string fileName, string path, ref string className, ref string nameSpace)
 		{
 			className = string.Empty;
@@ -25,9 +24,19 @@ namespace Agilent.TMToolkit.Utils
 				path = Path.Combine(path, fileName);
 			}
 			Type[] types;
+			string folder = Path.GetDirectoryName(Path.GetFullPath(path));
+			ResolveEventHandler resolve = delegate(object sender, ResolveEventArgs e)
+			{
+				// Dependencies of the wrapper are looked for beside it.
+				string dependency = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+				return File.Exists(dependency) ? Assembly.LoadFrom(dependency) : null;
+			};
+			AppDomain.CurrentDomain.AssemblyResolve += resolve;
 			try
 			{
-				types = Assembly.LoadFrom(path).GetTypes();
+				// Loaded from its bytes: no file lock, and a wrapper rebuilt (or another one of
+				// the same assembly name) is read afresh rather than taken from an earlier load.
+				types = Assembly.Load(File.ReadAllBytes(path)).GetTypes();
 			}
 			catch (ReflectionTypeLoadException e)
 			{
@@ -37,6 +46,10 @@ namespace Agilent.TMToolkit.Utils
 			catch (Exception)
 			{
 				return;
+			}
+			finally
+			{
+				AppDomain.CurrentDomain.AssemblyResolve -= resolve;
 			}
 			foreach (Type t in types)
 			{
