@@ -59,8 +59,8 @@ namespace Agilent.TMFramework.InternalUtils
 
 		// Each CopyDefaultProjectInfo gives fresh arrays: the namespaces the generated code imports,
 		// the assemblies it references (file names; see SetupProjectReferencesDirectories) and
-		// whether each is copied to the output. For VXIplug&play and IVI-C the last reference and
-		// namespace stand for the driver's wrapper and are replaced by SetAssemblyNameNamespace.
+		// whether each is copied to the output. For every kind but direct I/O the last reference and
+		// namespace stand for the driver's assembly and are replaced by SetAssemblyNameNamespace.
 		public static void CopyDefaultProjectInfoDirectIO(ref string[] namespaces, ref string[] references, ref bool[] copyLocal)
 		{
 			namespaces = new string[] { InstrumentIO, Configuration };
@@ -82,12 +82,13 @@ namespace Agilent.TMFramework.InternalUtils
 			copyLocal = new bool[] { true, true };
 		}
 
-		// The IVI shared interop assembly is installed with the IVI shared components, not copied.
+		// The IVI shared interop assembly is installed with the IVI shared components, not copied;
+		// the last reference and namespace stand for the IVI-COM driver itself.
 		public static void CopyDefaultProjectInfoIviCom(ref string[] namespaces, ref string[] references, ref bool[] copyLocal)
 		{
-			namespaces = new string[] { Configuration, "Ivi.Driver.Interop" };
-			references = new string[] { InstrumentIO + ".dll", "Ivi.Driver.Interop.dll" };
-			copyLocal = new bool[] { true, false };
+			namespaces = new string[] { Configuration, "Ivi.Driver.Interop", "IviComDriver" };
+			references = new string[] { InstrumentIO + ".dll", "Ivi.Driver.Interop.dll", "IviComDriver.dll" };
+			copyLocal = new bool[] { true, false, true };
 		}
 
 		// Turns each bare reference name into a full path: "Ivi.*" (IVI shared components) under
@@ -124,15 +125,16 @@ namespace Agilent.TMFramework.InternalUtils
 			}
 		}
 
-		// Whether the last reference / namespace is the driver's wrapper (VXIplug&play, IVI-C).
+		// Whether the last reference / namespace is the driver's own assembly (the wrapper of a
+		// VXIplug&play or IVI-C driver, an IVI-COM driver): every kind but direct I/O.
 		public static bool ProjectReferencesNeedsAssemblyName(SessionDriverType type)
 		{
-			return type == SessionDriverType.Vxipnp || type == SessionDriverType.IviC;
+			return type == SessionDriverType.Vxipnp || type == SessionDriverType.IviC || type == SessionDriverType.IviCom;
 		}
 
 		public static bool ProjectImportNamespacesNeedsNameSpace(SessionDriverType type)
 		{
-			return type == SessionDriverType.Vxipnp || type == SessionDriverType.IviC;
+			return ProjectReferencesNeedsAssemblyName(type);
 		}
 
 		private static string Folder(string variable, string sub)
