@@ -86,7 +86,8 @@ namespace Agilent.TMFramework.InstrumentDriverInterop.Design
 		internal abstract string WrapperFullFileName();
 
 		/// <summary>
-		/// Raised on the generating thread as the work goes on.
+		/// Raised on the generating thread as the work goes on. The messages hold no '&', as a
+		/// label shows them.
 		/// </summary>
 		public event EventHandler<ProgressUpdateEventArgs> Progress;
 
@@ -109,7 +110,7 @@ namespace Agilent.TMFramework.InstrumentDriverInterop.Design
 			string text;
 			try
 			{
-				OnProgress("Reading the " + m_typeName + " driver header", 0);
+				OnProgress("Reading the driver header of " + m_prefix, 0);
 				headerFileName = HeaderFileName();
 				text = File.ReadAllText(headerFileName);
 			}
@@ -133,6 +134,7 @@ namespace Agilent.TMFramework.InstrumentDriverInterop.Design
 			Regex parameter = new Regex(@"^(const\s+)?\w+(\s*\*\s*|\s+)(const\s+)?\w+(\s*\[\s*\w*\s*\])?$|^void$|^$");
 			StringBuilder functions = new StringBuilder();
 			int functionCount = 0;
+			int lastPercentComplete = 0;
 			// The text after the last ';' is no declaration.
 			for (int i = 0; i < declarations.Length - 1; i++)
 			{
@@ -157,14 +159,17 @@ namespace Agilent.TMFramework.InstrumentDriverInterop.Design
 				{
 					warnings.WriteLine("Warning: Cannot read the declaration \"" + declaration + "\"; it is not wrapped");
 				}
-				OnProgress("Reading " + Path.GetFileName(headerFileName), 10 + 50 * (i + 1) / declarations.Length);
+				// Reported only when the percentage moves, so a long header does not flood the GUI.
+				int percentComplete = 10 + 50 * (i + 1) / declarations.Length;
+				if (percentComplete != lastPercentComplete)
+					OnProgress("Reading " + Path.GetFileName(headerFileName), lastPercentComplete = percentComplete);
 			}
 			if (functionCount == 0)
 				warnings.WriteLine("Warning: No " + m_prefix + "_ function prototype found in " + headerFileName);
 			if (m_cancel)
 				return Cancelled(errors);
 
-			OnProgress("Building the " + m_typeName + " wrapper " + m_prefix, 70);
+			OnProgress("Building the .NET wrapper of " + m_prefix, 70);
 			string wrapperFileName = WrapperFullFileName();
 			CompilerParameters parameters = new CompilerParameters();
 			parameters.GenerateExecutable = false;
@@ -208,7 +213,7 @@ namespace Agilent.TMFramework.InstrumentDriverInterop.Design
 				return 1;
 			}
 			info.WriteLine("Information: Wrote the class " + m_nameSpace + "." + m_prefix + " to " + wrapperFileName);
-			OnProgress("Wrapped the " + m_typeName + " driver " + m_prefix, 100);
+			OnProgress("Wrapped " + m_prefix, 100);
 			return 0;
 		}
 
