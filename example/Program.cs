@@ -75,6 +75,11 @@ namespace Example
 				documentPath = Path.GetFullPath(documentPath);
 				host = new StandInDte(Path.Combine(Path.GetDirectoryName(documentPath), "devenv.exe"), "8.0");
 				project = host.AddProject("ExampleProject", LanguageOf(language));
+				if (language == "cpp")
+				{
+					// C++/CLI: a Visual C++ project with managed extensions on (the wizard lists no other).
+					project.ConfigurationProperties["ManagedExtensions"] = true;
+				}
 				document = host.OpenDocument(documentPath, File.ReadAllText(documentPath));
 				if (drop != null)
 				{
