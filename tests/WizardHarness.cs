@@ -19,6 +19,8 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 		public readonly IviConfigStore Store = new IviConfigStore();
 		public readonly object[] Parameters = new object[9];
 		public NewDriverSessionWizard Wizard;
+		// The host handed to the wizard as its DTE when Open creates it (null: no Visual Studio).
+		public EnvDTE.DTE Dte;
 		// Texts of the modal boxes that were closed while a step ran.
 		public readonly List<string> ClosedBoxes = new List<string>();
 
@@ -45,6 +47,50 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 			Directory.CreateDirectory(dir);
 			File.WriteAllText(Path.Combine(dir, prefix + ".h"), header);
 			return dir;
+		}
+
+		// Copies the example's sample (store, VXIplug&play and IVI folders) into this harness's
+		// folders and loads its store.
+		public void LoadSample()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "example")))
+			{
+				dir = Path.GetDirectoryName(dir);
+			}
+			string sample = Path.Combine(Path.Combine(dir, "example"), "sample");
+			Copy(Path.Combine(sample, "vxipnp"), VxipnpPath);
+			Copy(Path.Combine(sample, "ivi"), IviRoot);
+			Store.Deserialize(Path.Combine(Path.Combine(IviRoot, "Data"), "IviConfigurationStore.xml"));
+		}
+
+		static void Copy(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string file in Directory.GetFiles(from))
+			{
+				File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+			}
+			foreach (string sub in Directory.GetDirectories(from))
+			{
+				Copy(sub, Path.Combine(to, Path.GetFileName(sub)));
+			}
+		}
+
+		// Builds a small wrapper assembly at path whose public class is named after the prefix.
+		public static void BuildWrapper(string path, string nameSpace, string prefix)
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			string code = "namespace " + nameSpace + " { public class " + prefix +
+				" { public " + prefix + "(string resourceName, bool idQuery, bool reset) { } } }";
+			System.CodeDom.Compiler.CompilerParameters options = new System.CodeDom.Compiler.CompilerParameters();
+			options.OutputAssembly = path;
+			System.CodeDom.Compiler.CompilerResults results =
+				new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, code);
+			if (results.Errors.HasErrors)
+			{
+				throw new InvalidOperationException(results.Errors[0].ToString());
+			}
 		}
 
 		public IviHardwareAsset AddAsset(string name, string resource)
@@ -79,6 +125,7 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 			Parameters[4] = model;
 			Wizard = new NewDriverSessionWizard();
 			Wizard.ContextParams = Parameters;
+			Wizard.DTE = Dte;
 			Run(delegate { Wizard.Show(); });
 			return Wizard;
 		}
