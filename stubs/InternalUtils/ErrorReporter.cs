@@ -52,8 +52,16 @@ namespace Agilent.TMFramework.InternalUtils
 			m_bodyTextBox.ReadOnly = true;
 			m_bodyTextBox.ScrollBars = ScrollBars.Both;
 			m_bodyTextBox.WordWrap = false;
-			// The body is built with "\n" line ends; the text box wants "\r\n".
-			m_bodyTextBox.Text = reporter.Body.Replace("\r\n", "\n").Replace("\n", "\r\n");
+			// The body is built with "\n" line ends; the text box wants "\r\n". Mono's text box takes
+			// about 10 ms a line to show, so a long body (it holds the driver header) is cut.
+			string[] lines = reporter.Body.Replace("\r\n", "\n").Split('\n');
+			if (lines.Length > MaxLines)
+			{
+				string more = "(" + (lines.Length - MaxLines) + " more lines of the report are not shown)";
+				Array.Resize(ref lines, MaxLines + 1);
+				lines[MaxLines] = more;
+			}
+			m_bodyTextBox.Lines = lines;
 			m_closeButton = new Button();
 			m_closeButton.Name = "m_closeButton";
 			m_closeButton.Text = "Close";
@@ -71,6 +79,7 @@ namespace Agilent.TMFramework.InternalUtils
 			Controls.AddRange(new Control[] { m_headerLabel, m_addressLabel, m_bodyTextBox, m_closeButton });
 		}
 
+		private const int MaxLines = 200;
 		private Label m_headerLabel;
 		private Label m_addressLabel;
 		private TextBox m_bodyTextBox;
