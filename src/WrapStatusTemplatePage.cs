@@ -691,6 +691,118 @@ namespace Agilent.TMToolkit.VSWizards
 
 		#region Moving Forward and Backward
 
+		/// <summary>
+		/// Starts wrapping the driver on a worker thread each time the page is entered forward.
+		/// </summary>
+		protected override void OnEnteringPageForward(WizardPage fromPage)
+		{
+			m_fromPage = fromPage;
+			string prefix = Prefix;
+			SessionDriverType sessionDriverType = this.SessionDriverType;
+			string typeStr = ConfigStoreUtils.SessionDriverTypeStringWinForms(sessionDriverType);
+			// The designer's texts hold {0} for the prefix and {1} for the driver type. They are
+			// kept the first time, so entering again formats them afresh.
+			if (m_origHeaderText == null)
+			{
+				m_origHeaderText = HeaderText;
+				m_origSubHeaderText = SubHeaderText;
+			}
+			HeaderText = string.Format(m_origHeaderText, prefix, typeStr);
+			SubHeaderText = string.Format(m_origSubHeaderText, prefix, typeStr);
+			// Next stays off until the wrapper is built; the results of an earlier run go.
+			NextButtonEnabled = false;
+			m_progressBar.Value = 0;
+			m_resultsLabel.Text = string.Empty;
+			m_parseInfoTextBox.Text = string.Empty;
+			m_parseWarningsTextBox.Text = string.Empty;
+			m_parseErrorsTextBox.Text = string.Empty;
+			m_compileTextBox.Text = string.Empty;
+			m_tabControl.Visible = false;
+			m_cancelParseButton.Enabled = true;
+			// All four log streams of the generator go to this one writer.
+			m_wrapLog = new StringWriter();
+			if (sessionDriverType == SessionDriverType.Vxipnp)
+			{
+				VxipnpWrapperGenerator generator = NewVxipnpWrapperGenerator(prefix);
+				generator.Progress += new EventHandler<ProgressUpdateEventArgs>(WrapProgressEventHandler);
+				m_wrapperWorker = new WrapDriverThreadWorker(generator, m_wrapLog);
+			}
+			else
+			{
+				IviCWrapperGenerator generator = NewIviCWrapperGenerator(prefix);
+				generator.Progress += new EventHandler<ProgressUpdateEventArgs>(WrapProgressEventHandler);
+				m_wrapperWorker = new WrapDriverThreadWorker(generator, m_wrapLog);
+			}
+			m_wrapperWorker.WorkCompleted += new EventHandler(WrapCompletedEventHandler);
+			m_wrapperWorker.Start();
+		}
+
+		/// <summary>
+		/// Raised on the worker thread when wrapping ends; delivers the end to the GUI thread.
+		/// </summary>
+		private void WrapCompletedEventHandler(object sender, EventArgs e)
+		{
+			try
+			{
+				BeginInvoke(new GuiThreadWrapCompletedDelegate(GuiThreadWrapCompleted), new object[] { sender });
+			}
+			catch
+			{
+				// The page is gone (the wizard was closed), so there is nobody to tell.
+			}
+		}
+
+		private delegate void GuiThreadWrapCompletedDelegate(WrapDriverThreadWorker worker);
+
+		/// <summary>
+		/// Shows the log, and enables Next when the wrapper was built; else offers the error report.
+		/// </summary>
+		private void GuiThreadWrapCompleted(WrapDriverThreadWorker worker)
+		{
+			// A worker of an earlier visit to the page reports nothing.
+			if (worker != m_wrapperWorker)
+				return;
+			m_wrapperWorker = null;
+			m_cancelParseButton.Enabled = false;
+			string typeStr = ConfigStoreUtils.SessionDriverTypeStringWinForms(SessionDriverType);
+			string results = m_wrapLog.ToString();
+			if (worker.Error != null)
+				results += "Error: " + worker.Error.Message + "\n";
+			ParseLogResults(results, typeStr, true);
+			// The error lines go to the errors tab as well.
+			StringCollection errorStrings = new StringCollection();
+			foreach (string log in results.Split(new char[] {'\n'}))
+			{
+				string niceLog = log.TrimEnd('\r');
+				if (niceLog.StartsWith("Error"))
+					errorStrings.Add(niceLog);
+			}
+			if (errorStrings.Count > 0)
+			{
+				string[] errorArray = new string[errorStrings.Count];
+				errorStrings.CopyTo(errorArray, 0);
+				m_parseErrorsTextBox.Lines = errorArray;
+				m_tabControl.SelectedTab = m_parseErrorsTabPage;
+			}
+			if (worker.Error != null || worker.ExitCode != 0)
+			{
+				// ParseLogResults wrote the "wrapped" summary; the first error replaces it.
+				if (errorStrings.Count > 0)
+					m_resultsLabel.Text = errorStrings[0].Replace("&", "&&");
+				SendErrorReportDialog(typeStr);
+				NextButtonEnabled = false;
+			}
+			else
+			{
+				NextButtonEnabled = true;
+			}
+		}
+
+		/// <summary>
+		/// The log of the running or last wrapping.
+		/// </summary>
+		private StringWriter m_wrapLog;
+
 		protected override void OnEnteringPageBackward(WizardPage fromPage)
 		{
 			// Allow the user to move backwards at any time.
