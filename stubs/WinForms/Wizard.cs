@@ -67,7 +67,7 @@ namespace Agilent.TMFramework.InternalUtils.WinForms
 			WizardPage to = n > 0 ? (WizardPage)m_backStack[n - 1] : null;
 			bool cancel = false;
 			if (from != null)
-				from.Leave(ref to, ref cancel, false);
+				from.LeavePage(ref to, ref cancel, false);
 			if (cancel || to == null || to == from)
 				return;
 			// Drop the stack down to the page gone back to (one entry when it is not on the stack).
@@ -85,7 +85,7 @@ namespace Agilent.TMFramework.InternalUtils.WinForms
 			WizardPage to = i >= 0 && i + 1 < m_pages.Count ? m_pages[i + 1] : null;
 			bool cancel = false;
 			if (from != null)
-				from.Leave(ref to, ref cancel, true);
+				from.LeavePage(ref to, ref cancel, true);
 			if (cancel || to == null || to == from)
 				return;
 			m_backStack.Add(from);
@@ -100,7 +100,7 @@ namespace Agilent.TMFramework.InternalUtils.WinForms
 			WizardPage to = null;
 			bool cancel = false;
 			if (from != null)
-				from.Leave(ref to, ref cancel, true);
+				from.LeavePage(ref to, ref cancel, true);
 			if (cancel || (to != null && to == from))
 				return;
 			DialogResult = DialogResult.OK;
@@ -121,7 +121,7 @@ namespace Agilent.TMFramework.InternalUtils.WinForms
 			to.Visible = true;
 			to.BackButtonEnabled = m_backStack.Count > 0;
 			to.NextButtonEnabled = to.NextButtonInitiallyEnabled;
-			to.Enter(from, forward);
+			to.EnterPage(from, forward);
 		}
 
 		// Next, or Finish on the last page, follows the current page's NextButtonEnabled.
@@ -239,7 +239,7 @@ namespace Agilent.TMFramework.InternalUtils.WinForms
 		protected virtual void OnLeavingPageForward(ref WizardPage toPage, ref bool cancel) { }
 		protected virtual void OnLeavingPageBackward(ref WizardPage toPage, ref bool cancel) { }
 
-		internal void Enter(WizardPage fromPage, bool forward)
+		internal void EnterPage(WizardPage fromPage, bool forward)
 		{
 			if (forward)
 				OnEnteringPageForward(fromPage);
@@ -247,7 +247,7 @@ namespace Agilent.TMFramework.InternalUtils.WinForms
 				OnEnteringPageBackward(fromPage);
 		}
 
-		internal void Leave(ref WizardPage toPage, ref bool cancel, bool forward)
+		internal void LeavePage(ref WizardPage toPage, ref bool cancel, bool forward)
 		{
 			if (forward)
 				OnLeavingPageForward(ref toPage, ref cancel);
