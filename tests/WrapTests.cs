@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.TMFramework.InternalUtils;
+using EnvDTE;
+using VisualStudioStandIn;
+using Xunit;
+
+namespace Agilent.TMToolkit.VSWizards.Tests
+{
+	// Issue 6: wrapping a VXIplug&play or IVI-C driver that has no wrapper yet, with Visual
+	// Studio (the stand-in) as host.
+	public class WrapTests
+	{
+		const string Interop = "Agilent.TMFramework.InstrumentDriverInterop.";
+
+		// A header declaring prefix_<name>(ViSession vi) for each name.
+		static string Header(string prefix, params string[] names)
+		{
+			return "#include <visa.h>\n" + string.Concat(names.Select(n => "ViStatus _VI_FUNC " + prefix + "_" + n + " (ViSession vi);\n"));
+		}
+
+		// Opens the wizard on the sample's Dmm1 with a C# project in the host, chooses the driver
+		// item and goes from the wrap setup page (IntelliSense as given) to the status page, then
+		// waits until wrapping has ended (the status page's Cancel turns off).
+		static WizardHarness Wrap(string driverItem, bool intellisense, Action<WizardHarness> drivers)
+		{
+			WizardHarness h = new WizardHarness();
+			h.LoadSample();
+			drivers(h);
+			StandInDte host = new StandInDte(Path.Combine(Path.Combine(h.Root, "vs"), "devenv.exe"), "8.0");
+			host.AddProject("Project1", CodeModelLanguageConstants.vsCMLanguageCSharp);
+			h.Dte = host;
+			h.Open(h.Store.HardwareAssets["Dmm1"], string.Empty);
+			h.Next();
+			h.Find<ComboBox>("m_comboBox").SelectedItem = driverItem;
+			h.Next();
+			Assert.EndsWith("WrapSetupPage", h.Page.GetType().Name);
+			OnPage<CheckBox>(h, "m_intellisenseCheckBox").Checked = intellisense;
+			h.Next();
+			Assert.EndsWith("WrapStatusPage", h.Page.GetType().Name);
+			Button cancel = OnPage<Button>(h, "m_cancelParseButton");
+			h.Run(delegate
+			{
+				for (int i = 0; i < 600 && cancel.Enabled; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(50);
+				}
+			});
+			Assert.False(cancel.Enabled, "wrapping did not end");
+			return h;
+		}
+
+		// A control of the shown page (both status pages hold controls of the same names).
+		static T OnPage<T>(WizardHarness h, string name) where T : Control
+		{
+			return (T)h.Page.Controls.Find(name, true)[0];
+		}
+
+		// The information tab's lines naming the functions found.
+		static string[] Functions(WizardHarness h)
+		{
+			return OnPage<TextBox>(h, "m_parseInfoTextBox").Lines.Where(l => l.StartsWith("Information: Found function ")).ToArray();
+		}
+
+		// Next on the status page, then on the configuration page; the session's type name.
+		static string TypeNameAfterConfigPage(WizardHarness h, string configPage)
+		{
+			Assert.True(h.Find<Button>("m_nextButton").Enabled);
+			h.Next();
+			Assert.Equal(configPage, h.Page.GetType().Name);
+			h.Next();
+			Assert.Equal("GenCodePage", h.Page.Name);
+			return h.Wizard.IviSession.DataComponents["TypeName"].Value;
+		}
+
+		[Fact]
+		public void VxipnpDriverIsWrappedAndItsClassBecomesTheSessionTypeName()
+		{
+			using (WizardHarness h = Wrap("ag1234 - VXIplug&play", true,
+				x => x.AddVxipnpDriver("ag1234", Header("ag1234", "init", "reset", "close"))))
+			{
+				Assert.Equal(new[] { "Information: Found function ag1234_init(ViSession vi)",
+					"Information: Found function ag1234_reset(ViSession vi)",
+					"Information: Found function ag1234_close(ViSession vi)" }, Functions(h));
+				Assert.Empty(h.ClosedBoxes);
+				Assert.Equal(Interop + "VxipnpWrappers.ag1234", TypeNameAfterConfigPage(h, "VxipnpConfigSessionPage"));
+				string wrapper = VxipnpWrapperUtils.UserCreatedWrapperFullFileName("ag1234");
+				Assert.True(File.Exists(Path.ChangeExtension(wrapper, ".xml")), "no IntelliSense file beside " + wrapper);
+			}
+		}
+
+		[Fact]
+		public void IviCDriverIsWrappedAndItsClassBecomesTheSessionTypeName()
+		{
+			using (WizardHarness h = Wrap("ag34410 - IVI-C", false,
+				x => File.WriteAllText(Path.Combine(Path.Combine(x.IviRoot, "Include"), "ag34410.h"), Header("ag34410", "init", "Read"))))
+			{
+				Assert.Equal(new[] { "Information: Found function ag34410_init(ViSession vi)",
+					"Information: Found function ag34410_Read(ViSession vi)" }, Functions(h));
+				Assert.Equal(Interop + "IviCWrappers.ag34410", TypeNameAfterConfigPage(h, "IviCConfigSessionPage"));
+				string wrapper = IviCWrapperUtils.UserCreatedWrapperFullFileName("ag34410");
+				Assert.False(File.Exists(Path.ChangeExtension(wrapper, ".xml")), "IntelliSense file though unchecked");
+			}
+		}
+
+		[Fact]
+		public void DriverWithoutHeaderEndsWithErrorsAndTheReportAndNextOff()
+		{
+			using (WizardHarness h = Wrap("ag9999 - VXIplug&play", true, x =>
+				{
+					string dir = Path.Combine(Path.Combine(x.VxipnpPath, "WinNT"), "ag9999");
+					Directory.CreateDirectory(dir);
+					File.WriteAllBytes(Path.Combine(dir, "ag9999.fp"), new byte[] { 1, 2, 3 });
+				}))
+			{
+				string errors = OnPage<TextBox>(h, "m_parseErrorsTextBox").Text;
+				Assert.StartsWith("Error: ", errors);
+				Assert.Contains("ag9999", errors);
+				Assert.Equal(errors.Split('\r', '\n')[0].Replace("&", "&&"), OnPage<Label>(h, "m_resultsLabel").Text);
+				Assert.False(h.Find<Button>("m_nextButton").Enabled);
+				Assert.Single(h.ClosedBoxes);
+				Assert.StartsWith("Error Report", h.ClosedBoxes[0]);
+				Assert.False(File.Exists(VxipnpWrapperUtils.UserCreatedWrapperFullFileName("ag9999")));
+			}
+		}
+	}
+}
