@@ -81,6 +81,8 @@ namespace Example
 					project.ConfigurationProperties["ManagedExtensions"] = true;
 				}
 				document = host.OpenDocument(documentPath, File.ReadAllText(documentPath));
+				// The caret stands at the end of the document, where the paste tool inserts.
+				document.Select(document.Text.Length, document.Text.Length);
 				if (drop != null)
 				{
 					int start = document.Text.Length;

@@ -18,13 +18,7 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 		{
 			WizardHarness h = new WizardHarness();
 			h.LoadSample();
-			h.Open(h.Store.HardwareAssets["Dmm1"], string.Empty);
-			h.Next();
-			if (driverItem == null)
-				h.Find<RadioButton>("m_directIoRadioButton").Checked = true;
-			else
-				h.Find<ComboBox>("m_comboBox").SelectedItem = driverItem;
-			h.Next();
+			h.OpenAndChoose(h.Store.HardwareAssets["Dmm1"], driverItem);
 			return h;
 		}
 

@@ -96,7 +96,7 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 					}
 					h.Next();
 					Assert.Equal(cases[i, 1], h.Page.GetType().Name);
-					Assert.Contains(cases[i, 2], h.Page.Controls.Find("m_headerLabel", true)[0].Text);
+					Assert.Contains(cases[i, 2], h.OnPage<Label>("m_headerLabel").Text);
 					h.Back();
 					Assert.Equal("SelectSessionTypePage", h.Page.GetType().Name);
 				}

@@ -41,14 +41,8 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 		// (null: Direct I/O) and the configuration page with logical name MyDmm to the code page.
 		static void ToCodePage(WizardHarness h, string driverItem)
 		{
-			h.Open(h.Store.HardwareAssets["Dmm1"], string.Empty);
-			h.Next();
-			if (driverItem == null)
-				h.Find<RadioButton>("m_directIoRadioButton").Checked = true;
-			else
-				h.Find<ComboBox>("m_comboBox").SelectedItem = driverItem;
-			h.Next();
-			((TextBox)h.Page.Controls.Find("m_logicalNameTextBox", true)[0]).Text = "MyDmm";
+			h.OpenAndChoose(h.Store.HardwareAssets["Dmm1"], driverItem);
+			h.OnPage<TextBox>("m_logicalNameTextBox").Text = "MyDmm";
 			h.Next();
 			Assert.Equal("GenCodePage", h.Page.Name);
 		}

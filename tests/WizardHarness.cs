@@ -130,6 +130,29 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 			return Wizard;
 		}
 
+		// Opens the wizard on the asset, chooses the driver item on the session type page (null:
+		// direct I/O) and presses Next.
+		public void OpenAndChoose(IviHardwareAsset asset, string driverItem)
+		{
+			Open(asset, string.Empty);
+			Next();
+			if (driverItem == null)
+			{
+				Find<RadioButton>("m_directIoRadioButton").Checked = true;
+			}
+			else
+			{
+				Find<ComboBox>("m_comboBox").SelectedItem = driverItem;
+			}
+			Next();
+		}
+
+		// A control of the shown page (pages hold controls of the same names).
+		public T OnPage<T>(string name) where T : Control
+		{
+			return (T)Page.Controls.Find(name, true)[0];
+		}
+
 		public T Find<T>(string name) where T : Control
 		{
 			Control[] found = Wizard.Controls.Find(name, true);

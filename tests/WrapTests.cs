@@ -32,15 +32,12 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 			StandInDte host = new StandInDte(Path.Combine(Path.Combine(h.Root, "vs"), "devenv.exe"), "8.0");
 			host.AddProject("Project1", CodeModelLanguageConstants.vsCMLanguageCSharp);
 			h.Dte = host;
-			h.Open(h.Store.HardwareAssets["Dmm1"], string.Empty);
-			h.Next();
-			h.Find<ComboBox>("m_comboBox").SelectedItem = driverItem;
-			h.Next();
+			h.OpenAndChoose(h.Store.HardwareAssets["Dmm1"], driverItem);
 			Assert.EndsWith("WrapSetupPage", h.Page.GetType().Name);
-			OnPage<CheckBox>(h, "m_intellisenseCheckBox").Checked = intellisense;
+			h.OnPage<CheckBox>("m_intellisenseCheckBox").Checked = intellisense;
 			h.Next();
 			Assert.EndsWith("WrapStatusPage", h.Page.GetType().Name);
-			Button cancel = OnPage<Button>(h, "m_cancelParseButton");
+			Button cancel = h.OnPage<Button>("m_cancelParseButton");
 			h.Run(delegate
 			{
 				for (int i = 0; i < 600 && cancel.Enabled; i++)
@@ -53,16 +50,10 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 			return h;
 		}
 
-		// A control of the shown page (both status pages hold controls of the same names).
-		static T OnPage<T>(WizardHarness h, string name) where T : Control
-		{
-			return (T)h.Page.Controls.Find(name, true)[0];
-		}
-
 		// The information tab's lines naming the functions found.
 		static string[] Functions(WizardHarness h)
 		{
-			return OnPage<TextBox>(h, "m_parseInfoTextBox").Lines.Where(l => l.StartsWith("Information: Found function ")).ToArray();
+			return h.OnPage<TextBox>("m_parseInfoTextBox").Lines.Where(l => l.StartsWith("Information: Found function ")).ToArray();
 		}
 
 		// Next on the status page, then on the configuration page; the session's type name.
@@ -116,10 +107,10 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 					File.WriteAllBytes(Path.Combine(dir, "ag9999.fp"), new byte[] { 1, 2, 3 });
 				}))
 			{
-				string errors = OnPage<TextBox>(h, "m_parseErrorsTextBox").Text;
+				string errors = h.OnPage<TextBox>("m_parseErrorsTextBox").Text;
 				Assert.StartsWith("Error: ", errors);
 				Assert.Contains("ag9999", errors);
-				Assert.Equal(errors.Split('\r', '\n')[0].Replace("&", "&&"), OnPage<Label>(h, "m_resultsLabel").Text);
+				Assert.Equal(errors.Split('\r', '\n')[0].Replace("&", "&&"), h.OnPage<Label>("m_resultsLabel").Text);
 				Assert.False(h.Find<Button>("m_nextButton").Enabled);
 				Assert.Single(h.ClosedBoxes);
 				Assert.StartsWith("Error Report", h.ClosedBoxes[0]);
