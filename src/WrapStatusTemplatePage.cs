@@ -96,6 +96,8 @@ namespace Agilent.TMToolkit.VSWizards
 					long filelength = filestream.Length;
 					StreamReader reader = new StreamReader(filestream);
 					string fileContents = reader.ReadToEnd();
+					// Closing the reader closes the file as well.
+					reader.Close();
 					body += "\n\nInclude File " + includeFileName + "\n";
 					body += fileContents;
 				}
@@ -107,9 +109,13 @@ namespace Agilent.TMToolkit.VSWizards
 					BinaryReader reader = new BinaryReader(filestream);
 					// Convert to a base64 string by using StringWriter to store it
 					byte[] bytes = reader.ReadBytes((int)filelength);
+					reader.Close();
 					StringWriter sw = new StringWriter();
 					XmlTextWriter xtw = new XmlTextWriter(sw);
 					xtw.WriteBase64(bytes, 0, (int)filelength);			
+					// The writer keeps the last one or two bytes back until it is closed (Flush
+					// does not write them); the StringWriter keeps its text after closing.
+					xtw.Close();
 					string base64bytes = sw.ToString();
 					body += "\n\nFp File " + fpFileName + " in Base64\n";
 					body += base64bytes;

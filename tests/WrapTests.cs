@@ -104,7 +104,7 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 				{
 					string dir = Path.Combine(Path.Combine(x.VxipnpPath, "WinNT"), "ag9999");
 					Directory.CreateDirectory(dir);
-					File.WriteAllBytes(Path.Combine(dir, "ag9999.fp"), new byte[] { 1, 2, 3 });
+					File.WriteAllBytes(Path.Combine(dir, "ag9999.fp"), new byte[] { 1, 2, 3, 4 });
 				}))
 			{
 				string errors = h.OnPage<TextBox>("m_parseErrorsTextBox").Text;
@@ -114,6 +114,7 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 				Assert.False(h.Find<Button>("m_nextButton").Enabled);
 				Assert.Single(h.ClosedBoxes);
 				Assert.StartsWith("Error Report", h.ClosedBoxes[0]);
+				Assert.Contains("in Base64 AQIDBA==", h.ClosedBoxes[0].Replace("\r", "").Replace('\n', ' '));
 				Assert.False(File.Exists(VxipnpWrapperUtils.UserCreatedWrapperFullFileName("ag9999")));
 			}
 		}
