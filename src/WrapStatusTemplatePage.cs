@@ -213,15 +213,21 @@ namespace Agilent.TMToolkit.VSWizards
 		{
 			// Cancel from other thread.
 			if (m_wrapperWorker == null) return;
-			try
+			// Cancel waits for the generator to stop, so it runs on a pool thread and the wizard
+			// keeps answering; the end of the wrap reaches the page as usual.
+			WrapDriverThreadWorker worker = m_wrapperWorker;
+			ThreadPool.QueueUserWorkItem(delegate(object state)
 			{
-				// Any exception from cancelling is swallowed without telling the user.
-				m_wrapperWorker.Cancel();
-			}
-			catch (System.Exception ex)
-			{
-				// Do not report the error to the user.
-			}
+				try
+				{
+					// Any exception from cancelling is swallowed without telling the user.
+					worker.Cancel();
+				}
+				catch (System.Exception ex)
+				{
+					// Do not report the error to the user.
+				}
+			});
 		}
 		#endregion
 
@@ -900,8 +906,8 @@ namespace Agilent.TMToolkit.VSWizards
 					m_iviCWrapperGenerator.CancelWrapperGeneration();
 				}
 				// Blocks the calling thread for ten seconds so the generator can stop on its own
-				// before the thread is aborted. When reached from the Cancel button, that calling
-				// thread is the GUI thread.
+				// before the thread is aborted. The Cancel button calls this on a pool thread, so
+				// the GUI thread is not held.
 				Thread.Sleep(10000);
 				// WorkerThread is checked again after the wait rather than relying on the check at
 				// the top, because the worker may have finished during the sleep.

@@ -23,8 +23,9 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 
 		// Opens the wizard on the sample's Dmm1 with a C# project in the host, chooses the driver
 		// item and goes from the wrap setup page (IntelliSense as given) to the status page, then
-		// waits until wrapping has ended (the status page's Cancel turns off).
-		static WizardHarness Wrap(string driverItem, bool intellisense, Action<WizardHarness> drivers)
+		// runs whileWrapping, if given, and waits until wrapping has ended (the status page's
+		// Cancel turns off).
+		static WizardHarness Wrap(string driverItem, bool intellisense, Action<WizardHarness> drivers, Action<WizardHarness> whileWrapping = null)
 		{
 			WizardHarness h = new WizardHarness();
 			h.LoadSample();
@@ -38,6 +39,8 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 			h.Next();
 			Assert.EndsWith("WrapStatusPage", h.Page.GetType().Name);
 			Button cancel = h.OnPage<Button>("m_cancelParseButton");
+			if (whileWrapping != null)
+				whileWrapping(h);
 			h.Run(delegate
 			{
 				for (int i = 0; i < 600 && cancel.Enabled; i++)
@@ -116,6 +119,27 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 				Assert.StartsWith("Error Report", h.ClosedBoxes[0]);
 				Assert.Contains("in Base64 AQIDBA==", h.ClosedBoxes[0].Replace("\r", "").Replace('\n', ' '));
 				Assert.False(File.Exists(VxipnpWrapperUtils.UserCreatedWrapperFullFileName("ag9999")));
+			}
+		}
+
+		[Fact]
+		public void CancelWhileWrappingAnswersAtOnceAndEndsTheWrapWithAnError()
+		{
+			TimeSpan took = TimeSpan.Zero;
+			string[] names = Enumerable.Range(0, 20000).Select(i => "f" + i).ToArray();
+			using (WizardHarness h = Wrap("ag1234 - VXIplug&play", false, x => x.AddVxipnpDriver("ag1234", Header("ag1234", names)), x =>
+				{
+					x.Run(delegate
+					{
+						System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+						x.OnPage<Button>("m_cancelParseButton").PerformClick();
+						took = watch.Elapsed;
+					});
+				}))
+			{
+				Assert.True(took < TimeSpan.FromSeconds(5), "Cancel held the wizard for " + took);
+				Assert.Contains("Error: Wrapping ag1234 was cancelled", h.OnPage<TextBox>("m_parseErrorsTextBox").Text);
+				Assert.False(h.Find<Button>("m_nextButton").Enabled);
 			}
 		}
 	}
