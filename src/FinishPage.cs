@@ -351,8 +351,16 @@ namespace Agilent.TMToolkit.VSWizards
                         ln.Session = session;
                         cs.LogicalNames.Add(ln);
                     }
-                    catch (Exception)
+                    catch (Exception exc)
                     {
+                        // The store refused the session or the logical name: the session comes
+                        // out again, the user is told and the wizard stays on this page.
+                        cs.Sessions.Remove(session);
+                        string msg = string.Format(ResMgr.GetString("Finish_AddSessionFailed"), ln.Name, exc.Message);
+                        string title = ResMgr.GetString("Finish_AddSessionFailed_Title");
+                        MessageBox.Show(msg, title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        cancelLeave = true;
+                        return;
                     }
                 }
                 catch (System.Exception)

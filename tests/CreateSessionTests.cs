@@ -110,6 +110,27 @@ namespace Agilent.TMToolkit.VSWizards.Tests
 		}
 
 		[Fact]
+		public void StoreRefusingTheLogicalNameOnFinishIsShownAndTheWizardStays()
+		{
+			using (WizardHarness h = ToConfigPage(null))
+			{
+				int sessions = h.Store.Sessions.Count;
+				h.Next();
+				Assert.Equal("FinishPage", h.Page.Name);
+				// Another writer takes the name after the configuration page checked it.
+				IviLogicalName other = new IviLogicalName();
+				other.Name = "DirectIO";
+				h.Store.LogicalNames.Add(other);
+				h.Finish();
+				Assert.Single(h.ClosedBoxes);
+				Assert.StartsWith(WizardHarness.Res("Finish_AddSessionFailed_Title"), h.ClosedBoxes[0]);
+				Assert.Equal("FinishPage", h.Page.Name);
+				Assert.Null(h.Parameters[3]);
+				Assert.Equal(sessions, h.Store.Sessions.Count);
+			}
+		}
+
+		[Fact]
 		public void TouchingTheStoreFileClosesTheWizardOnNext()
 		{
 			using (WizardHarness h = new WizardHarness())
