@@ -232,7 +232,7 @@ namespace Agilent.TMToolkit.VSWizards
 				return;
 			}
 
-			EnvDTE.TextSelection textSel = (EnvDTE.TextSelection)getSelection;
+			EnvDTE.TextSelection textSel = getSelection as EnvDTE.TextSelection;
 			if (textSel == null)
 			{
 				return;

@@ -382,7 +382,6 @@ namespace Agilent.TMToolkit.VSWizards
 
 		protected override void OnEnteringPageForward(WizardPage fromPage)
 		{
-			// Backward entry keeps the value from the earlier visit.
 			m_usingModelNumber = false;  // This will be reset in EnteringPageSetup, if it is true.
 			EnteringPageSetup();
 		}
@@ -447,6 +446,8 @@ namespace Agilent.TMToolkit.VSWizards
 			VxipnpDriverFinder vxipnpDriverFinder = VxipnpDriverFinder;
 			IviCDriverFinder iviCDriverFinder = IviCDriverFinder;
 			IviComDriverFinder iviComDriverFinder = IviComDriverFinder;
+			// A backward entry matches the model number afresh as well.
+			m_usingModelNumber = false;
 			m_comboBox.Items.Clear();
 
 			// Add the 'none'
@@ -603,6 +604,8 @@ namespace Agilent.TMToolkit.VSWizards
 
 		private void m_comboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// A selection set by the model-number match sets the flag again right after this.
+			m_usingModelNumber = false;
 			// Set this to non-disabled unless its something else.
 			string stringSelected;
 			if (m_comboBox.SelectedItem != null)

@@ -679,6 +679,7 @@ namespace Agilent.TMToolkit.VSWizards
 		{
 			HelpOnDriverTypesDialog helpDialog = new HelpOnDriverTypesDialog();
 			helpDialog.ShowDialog(this);
+			helpDialog.Dispose();
 		}
 
 		private void m_driverRadioButton_CheckedChanged(object sender, System.EventArgs e)
