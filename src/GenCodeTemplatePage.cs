@@ -535,7 +535,6 @@ namespace Agilent.TMToolkit.VSWizards
             if (dte != null)
             {
                 EnvDTE.Solution solution = dte.Solution;
-                string selectedProjName = string.Empty;
                 // With no projects the reference option is turned off, and the page ends up in the
                 // no-project state below.
                 if (solution.Projects.Count == 0)
@@ -551,7 +550,6 @@ namespace Agilent.TMToolkit.VSWizards
                         bool isSupportedProj = IsSupportedLanguage(proj);
                         if (isSupportedProj)
                         {
-                            string projName = proj.Name;
                             m_projectReferencesComboBox.Items.Add(proj.Name);
                             // Hashtable.Add throws ArgumentException if two supported projects
                             // share a name. The combo and the table are keyed by the same project
@@ -905,7 +903,6 @@ namespace Agilent.TMToolkit.VSWizards
 
                     {
                         // Initialize the test type for VXIplug&play.
-                        string className = string.Empty;
                         string nameSpace = string.Empty;
                         // The class name arrives in fullyQualifiedApiClassName. If it or the
                         // namespace is empty, Next is disabled and nothing is written.
@@ -930,7 +927,6 @@ namespace Agilent.TMToolkit.VSWizards
 
                     {
                         // Initialize the test type for IVI-C
-                        string className = string.Empty;
                         string nameSpace = null;
                         GetClassNameNameSpace(ref fullyQualifiedApiClassName, ref nameSpace);
                         if (fullyQualifiedApiClassName == string.Empty || nameSpace == string.Empty)
@@ -1115,7 +1111,6 @@ namespace Agilent.TMToolkit.VSWizards
                 }
             }
 
-            string innerFormatString = null;
             switch (driverType)
             {
                 case SessionDriverType.DirectIO:
@@ -1221,8 +1216,8 @@ namespace Agilent.TMToolkit.VSWizards
                     }
 
 
-                    string trueFalseCheckVPP = idQueryDataComponentValue ? "true" : "false";
-                    string trueFalseCheckIVIC = resetDataComponentValue ? "true" : "false";
+                    string idQueryTrueFalseString = idQueryDataComponentValue ? "true" : "false";
+                    string resetTrueFalseString = resetDataComponentValue ? "true" : "false";
                     if (this.UseSessionFactory)
                     {
                         formatString = ResMgr.GetString("LANG_Comment_UseConfigStore");
@@ -1276,12 +1271,12 @@ namespace Agilent.TMToolkit.VSWizards
                             writer.WriteLine("Dim " + fullyQualifiedInstanceName + " as " + fullyQualifiedTypeName);
                             // The constructor arguments are the resource string, the ID-query flag
                             // and the reset flag, in that order.
-                            writer.WriteLine(fullyQualifiedInstanceName + " = New " + fullyQualifiedTypeName + @"(""" + resourceString + @""", " + trueFalseCheckVPP + ", " + trueFalseCheckIVIC + ")");
+                            writer.WriteLine(fullyQualifiedInstanceName + " = New " + fullyQualifiedTypeName + @"(""" + resourceString + @""", " + idQueryTrueFalseString + ", " + resetTrueFalseString + ")");
                         }
                         else
                         {
                             writer.WriteLine(fullyQualifiedTypeName + langTypeNamePtr + " " + fullyQualifiedInstanceName + langStatementSuffix);
-                            writer.WriteLine(fullyQualifiedInstanceName + " = " + langNewKeyWord + " " + fullyQualifiedTypeName + @"(""" + resourceString + @""", " + trueFalseCheckVPP + ", " + trueFalseCheckIVIC + ");");
+                            writer.WriteLine(fullyQualifiedInstanceName + " = " + langNewKeyWord + " " + fullyQualifiedTypeName + @"(""" + resourceString + @""", " + idQueryTrueFalseString + ", " + resetTrueFalseString + ");");
                         }
                     }
 
@@ -1295,7 +1290,7 @@ namespace Agilent.TMToolkit.VSWizards
                     bool idQueryDataComponentValue2 = true;
                     bool resetDataComponentValue2 = true;
 
-                    string tempString2;
+                    string optionString;
                     string sessionFactoryTypeName3 = null;
                     const string createMethodName2 = "CreateDriver";
 
@@ -1305,8 +1300,8 @@ namespace Agilent.TMToolkit.VSWizards
                     resetDataComponentValue2 = IviComSessionDriverTypeManager.GetResetDataComponentValue(session);
 
 
-                    string trueFalseCheckIVIMyDaddzz = idQueryDataComponentValue2 ? "true" : "false";
-                    string trueFalseCheckIVIMyDaddzz2 = resetDataComponentValue2 ? "true" : "false";
+                    string idQueryTrueFalseString2 = idQueryDataComponentValue2 ? "true" : "false";
+                    string resetTrueFalseString2 = resetDataComponentValue2 ? "true" : "false";
                     if (this.UseSessionFactory)
                     {
                         formatString = ResMgr.GetString("LANG_Comment_Vpp_UseConfigStore");
@@ -1344,19 +1339,18 @@ namespace Agilent.TMToolkit.VSWizards
                         // System::String::Empty in C++.
                         const string initMethodName = "Initialize";
 
-                        string startVal = resourceString;
                         if (language == LanguageVB)
                         {
                             writer.WriteLine("Dim " + fullyQualifiedInstanceName + " as " + fullyQualifiedTypeName);
                             writer.WriteLine(fullyQualifiedInstanceName + " = New " + fullyQualifiedApiClassName + "()");
-                            writer.WriteLine(fullyQualifiedInstanceName + langInstanceMethodDeref + initMethodName + @"(""" + startVal + @""", " + trueFalseCheckIVIMyDaddzz + ", " + trueFalseCheckIVIMyDaddzz2 + ", Nothing)");
+                            writer.WriteLine(fullyQualifiedInstanceName + langInstanceMethodDeref + initMethodName + @"(""" + resourceString + @""", " + idQueryTrueFalseString2 + ", " + resetTrueFalseString2 + ", Nothing)");
                         }
                         else
                         {
-                            tempString2 = langStringType + langStaticMethodDeref + "Empty";
+                            optionString = langStringType + langStaticMethodDeref + "Empty";
                             writer.WriteLine(fullyQualifiedTypeName + langTypeNamePtr + " " + fullyQualifiedInstanceName + langStatementSuffix);
                             writer.WriteLine(fullyQualifiedInstanceName + " = " + langNewKeyWord + " " + fullyQualifiedApiClassName + @"();");
-                            writer.WriteLine(fullyQualifiedInstanceName + langInstanceMethodDeref + initMethodName + @"(""" + startVal + @""", " + trueFalseCheckIVIMyDaddzz + ", " + trueFalseCheckIVIMyDaddzz2 + ", " + tempString2 + ");");
+                            writer.WriteLine(fullyQualifiedInstanceName + langInstanceMethodDeref + initMethodName + @"(""" + resourceString + @""", " + idQueryTrueFalseString2 + ", " + resetTrueFalseString2 + ", " + optionString + ");");
                         }
                     } // if (UseSessionFactory)
                     writer.WriteLine(string.Empty);
@@ -1414,7 +1408,6 @@ namespace Agilent.TMToolkit.VSWizards
 
         private bool IsVCProjectManagedCpp(EnvDTE.Project proj)
         {
-            string projName = proj.Name;
             EnvDTE.ConfigurationManager manager = proj.ConfigurationManager;
             if (manager != null)
             {
