@@ -37,10 +37,10 @@ namespace Agilent.TMToolkit.VSWizards
         private WizardPage m_fromPage;
         private bool m_wantExtraSpaceBetweenLaunchToolAndPreviewLabel;
 
-        private const string LanguageVB = "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}";
-        private const string LanguageCSharp = "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}";
-        private const string LanguageVC = "{B5E9BD32-6D3E-4B5D-925E-8A43B79820B4}";
-        private const string LanguageMC = "{B5E9BD36-6D3E-4B5D-925E-8A43B79820B4}";
+        private const string LanguageVB = CodeModelLanguageConstants.vsCMLanguageVB;
+        private const string LanguageCSharp = CodeModelLanguageConstants.vsCMLanguageCSharp;
+        private const string LanguageVC = CodeModelLanguageConstants.vsCMLanguageVC;
+        private const string LanguageMC = CodeModelLanguageConstants.vsCMLanguageMC;
 
         public GenCodeTemplatePage()
         {

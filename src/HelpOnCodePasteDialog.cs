@@ -64,15 +64,15 @@ namespace Agilent.TMToolkit.VSWizards
 
             // Exact, case-sensitive match on the brace-wrapped GUID string; any other value, null
             // included, throws below.
-            if (language == "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}") // VB
+            if (language == EnvDTE.CodeModelLanguageConstants.vsCMLanguageVB) // VB
             {
                 theStream = s_vbStream;
             }
-            else if (language == "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}") // C#
+            else if (language == EnvDTE.CodeModelLanguageConstants.vsCMLanguageCSharp) // C#
             {
                 theStream = s_csStream;
             }
-            else if (language == "{B5E9BD32-6D3E-4B5D-925E-8A43B79820B4}") // managed C++
+            else if (language == EnvDTE.CodeModelLanguageConstants.vsCMLanguageVC) // managed C++
             {
                 theStream = s_vbStream;
             }

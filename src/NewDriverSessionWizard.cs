@@ -1203,7 +1203,7 @@ namespace Agilent.TMToolkit.VSWizards
           // These platform values have no file system watcher support, so watching is skipped and
           // changes go unnoticed there.
           if (os.Platform == PlatformID.Win32Windows ||
-              (int) os.Platform == 0)  // Win32s platform
+              os.Platform == PlatformID.Win32S)
           { // IO file system watcher not supported on this platform
             return;
           }
