@@ -42,7 +42,7 @@ namespace Agilent.TMToolkit.VSWizards
 			m_selectADriverString = ResMgr.GetString("SelectInstrumentType_SelectADriver");
 		}
 
-		#region Flakes-Generated Code
+		#region Component Designer generated code
 
 		/// <summary>Clean up any resources being used.</summary>
 		protected override void Dispose( bool disposing )
@@ -529,8 +529,8 @@ namespace Agilent.TMToolkit.VSWizards
 			bool gotSelectedItem = false;
 			// A prefix left over from an earlier visit restores that selection. Setting
 			// gotSelectedItem gives it priority over the model matches below.
-			string prefix2 = theWizard.Prefix;
-			if (prefix2 != string.Empty)
+			string previousPrefix = theWizard.Prefix;
+			if (previousPrefix != string.Empty)
 			{
 				SessionDriverType type = theWizard.SessionDriverTypeBeingCreated;
                 
@@ -543,8 +543,8 @@ namespace Agilent.TMToolkit.VSWizards
                 else
                 {
                     // A known type, update text box and combobox
-                    string typeString2 = ConfigStoreUtils.SessionDriverTypeString(type);
-                    string item = prefix2 + m_separatorString + typeString2;
+                    string previousTypeString = ConfigStoreUtils.SessionDriverTypeString(type);
+                    string item = previousPrefix + m_separatorString + previousTypeString;
                     if (m_comboBox.Items.Contains(item))
                     {
                         m_comboBox.SelectedItem = item;
