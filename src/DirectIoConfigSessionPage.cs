@@ -142,8 +142,6 @@ namespace Agilent.TMToolkit.VSWizards
 
 			theWizard.SaveConfigStore = m_SaveConfigFileCheckBox.Checked;
 
-			IviConfigStore iviConfigStore = theWizard.IviConfigStore;
-
 			bool validate = m_directIOLogicalNameSessionEditor.ValidateValues();
 			if (!validate)
 			{
@@ -159,9 +157,8 @@ namespace Agilent.TMToolkit.VSWizards
 				m_directIOLogicalNameSessionEditor.Accept(
 					ref logicalName, ref session);
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				string s = e.Message;
 				throw;
 			}
 			

@@ -248,9 +248,8 @@ namespace Agilent.TMToolkit.VSWizards
 			if (codeGenAllowed)
 			{
 				strColl.Add(" ");
-				bool ctcBool =  CopyToClipboard;
 				string txt = null;
-				if (ctcBool)
+				if (CopyToClipboard)
 				{
 					// The message depends on whether the wizard was started by a drag and drop or
 					// needs the paste tool window.
@@ -430,7 +429,7 @@ namespace Agilent.TMToolkit.VSWizards
 								}
 								catch (System.Exception exc)
 								{
-									string msg = string.Format(ResMgr.GetString("Finish_AddReferenceFailed"), r, exc.Message.ToString());
+									string msg = string.Format(ResMgr.GetString("Finish_AddReferenceFailed"), r, exc.Message);
 									string title = ResMgr.GetString("Finish_AddReferenceFailed_Title");
 									MessageBox.Show(msg, title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								}

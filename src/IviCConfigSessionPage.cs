@@ -234,10 +234,6 @@ namespace Agilent.TMToolkit.VSWizards
             // should we save the config store
             parentWiz.SaveConfigStore = m_SaveConfigFileCheckBox.Checked;
 
-            // get current ConfigStore  (our iCdriver is registered with this configstore)
-
-            IviConfigStore iviConfigStore = parentWiz.IviConfigStore;
-
             // Validation runs before Accept, so a rejected entry keeps the user on the page and
             // nothing reaches the wizard. The save-config choice above is already stored even when
             // leaving is cancelled here.
@@ -258,9 +254,8 @@ namespace Agilent.TMToolkit.VSWizards
                 // and session stay as they were.
                 m_iviCLogicalNameSessionEditor.Accept(ref iviLogicalName, ref iviSession);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string msg = e.Message;
                 throw;
             }
             IviHardwareAsset iviHardwareAsset = parentWiz.IviHardwareAsset;
@@ -297,7 +292,7 @@ namespace Agilent.TMToolkit.VSWizards
             {
 				throw;
 			}
-            iviSession.SoftwareModule = (IviSoftwareModule)iviSoftwareModule;
+            iviSession.SoftwareModule = iviSoftwareModule;
 
             // Now collect LogicalName and IviSession in a Wizard Class for
             // later searching by other pages.
@@ -331,11 +326,11 @@ namespace Agilent.TMToolkit.VSWizards
 
                 // pass along the name of the Type to the Session via the
                 // TypeNameDataComponent
-                string x = nameSpace + '.' + className;
+                string typeName = nameSpace + '.' + className;
                 // The type name is namespace plus '.' plus class, e.g. namespace "Drivers.Dmm" and
                 // class "Driver" give "Drivers.Dmm.Driver".
                 IviCSessionDriverTypeManager.SetTypeNameDataComponentValue(
-                    (IviSession)iviSession, x);
+                    (IviSession)iviSession, typeName);
 
             }
 

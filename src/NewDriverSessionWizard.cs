@@ -312,8 +312,8 @@ namespace Agilent.TMToolkit.VSWizards
 				m_dragDropStopPoint           = (TextPoint) parameters[7];
 				m_dragDropReplacementPattern  = (string) parameters[8];
 
-				EditPoint sp = (EditPoint) m_dragDropStartPoint.CreateEditPoint();
-				EditPoint ep = (EditPoint) m_dragDropStopPoint.CreateEditPoint();
+				EditPoint sp = m_dragDropStartPoint.CreateEditPoint();
+				EditPoint ep = m_dragDropStopPoint.CreateEditPoint();
 				TextRanges textRanges = null;
 				int errorLevel = 0;
 				// Deletes the text the drop inserted between the start and stop points by
@@ -408,11 +408,10 @@ namespace Agilent.TMToolkit.VSWizards
 			get
 			{
 				IviHardwareAsset hwAsset = this.IviHardwareAsset;
-				string ResourceDescriptor = hwAsset.IOResourceDescriptor;
+				string resourceDescriptor = hwAsset.IOResourceDescriptor;
 				// Needs a hardware asset; when editing an existing logical name it is taken from
 				// the session.
-				bool result = DirectIO.SupportsVisaResourceName(ResourceDescriptor);
-				return result;
+				return DirectIO.SupportsVisaResourceName(resourceDescriptor);
 			}
 		}
 

@@ -220,7 +220,7 @@ namespace Agilent.TMToolkit.VSWizards
 		{
 			// With no active document, or no text selection, the click returns before the try
 			// block, so the dialog stays open and no error is shown.
-			EnvDTE.Document activeDoc = ((EnvDTE._DTE)m_parentDTE).ActiveDocument;
+			EnvDTE.Document activeDoc = m_parentDTE.ActiveDocument;
 			if (activeDoc == null)
 			{
 				return;
@@ -255,7 +255,7 @@ namespace Agilent.TMToolkit.VSWizards
 	           
 				// The exception message fills the first placeholder of the localized format
 				// string.
-				string message = string.Format(resString, exc.Message.ToString());
+				string message = string.Format(resString, exc.Message);
 				MessageBox.Show(this, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally

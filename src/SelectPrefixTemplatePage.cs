@@ -50,7 +50,7 @@ namespace Agilent.TMToolkit.VSWizards
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && ((object) components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }

@@ -142,8 +142,7 @@ namespace Agilent.TMToolkit.VSWizards
             // leaving this page throws NotImplementedException.
             get
             {
-                string s = "Property Prefix was not Implemented";
-                throw new NotImplementedException(s);
+                throw new NotImplementedException("Property Prefix was not Implemented");
             }
         }
 
@@ -152,8 +151,7 @@ namespace Agilent.TMToolkit.VSWizards
         {
             set
             {
-                string s = "Property GenerateXmlFile was not Implemented";
-                throw new NotImplementedException(s);
+                throw new NotImplementedException("Property GenerateXmlFile was not Implemented");
             }
         }
 
@@ -162,8 +160,7 @@ namespace Agilent.TMToolkit.VSWizards
         {
             get
             {
-                string s = "Property WizardPage was not Implemented";
-                throw new NotImplementedException(s);
+                throw new NotImplementedException("Property WizardPage was not Implemented");
             }
         }
 
@@ -171,8 +168,7 @@ namespace Agilent.TMToolkit.VSWizards
         {
             get
             {
-                string s = "Property SessionDriverType was not Implemented";
-                throw new NotImplementedException(s);
+                throw new NotImplementedException("Property SessionDriverType was not Implemented");
             }
         }
 

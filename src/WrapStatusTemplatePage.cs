@@ -34,8 +34,6 @@ namespace Agilent.TMToolkit.VSWizards
 		/// </summary>
 		private void WrapProgressEventHandler(object sender, ProgressUpdateEventArgs e)
 		{
-			int percentComplete = Math.Max(0, e.PercentComplete);
-			percentComplete = Math.Min(100, percentComplete);
 			// Progress events arrive on the worker thread, so the update is queued to the GUI
 			// thread that owns the controls.
 			BeginInvoke(new GuiThreadParseProgressDelegate(GuiThreadProgressUpdate), new object[] { e });
@@ -93,7 +91,6 @@ namespace Agilent.TMToolkit.VSWizards
 				{	
 					// Just include the file as text
 					FileStream filestream = System.IO.File.OpenRead(includeFileName);
-					long filelength = filestream.Length;
 					StreamReader reader = new StreamReader(filestream);
 					string fileContents = reader.ReadToEnd();
 					// Closing the reader closes the file as well.
@@ -223,7 +220,7 @@ namespace Agilent.TMToolkit.VSWizards
 					// Any exception from cancelling is swallowed without telling the user.
 					worker.Cancel();
 				}
-				catch (System.Exception ex)
+				catch (System.Exception)
 				{
 					// Do not report the error to the user.
 				}
