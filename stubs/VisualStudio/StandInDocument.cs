@@ -75,34 +75,34 @@ namespace VisualStudioStandIn
 		object Document.Selection => m_selection;
 
 		// Not part of the stand-in.
-		DTE Document.DTE => throw N.I;
-		string Document.Kind => throw N.I;
-		Documents Document.Collection => throw N.I;
-		Window Document.ActiveWindow => throw N.I;
-		string Document.Name => throw N.I;
-		string Document.Path => throw N.I;
-		bool Document.ReadOnly { get => throw N.I; set => throw N.I; }
-		bool Document.Saved { get => throw N.I; set => throw N.I; }
-		Windows Document.Windows => throw N.I;
-		ProjectItem Document.ProjectItem => throw N.I;
-		object Document.get_Extender(string ExtenderName) => throw N.I;
-		object Document.ExtenderNames => throw N.I;
-		string Document.ExtenderCATID => throw N.I;
-		int Document.IndentSize => throw N.I;
-		string Document.Language { get => throw N.I; set => throw N.I; }
-		int Document.TabSize => throw N.I;
-		string Document.Type => throw N.I;
-		void Document.Activate() => throw N.I;
-		void Document.Close(vsSaveChanges Save) => throw N.I;
-		Window Document.NewWindow() => throw N.I;
-		bool Document.Redo() => throw N.I;
-		bool Document.Undo() => throw N.I;
-		vsSaveStatus Document.Save(string FileName) => throw N.I;
-		object Document.Object(string ModelKind) => throw N.I;
-		void Document.PrintOut() => throw N.I;
-		void Document.ClearBookmarks() => throw N.I;
-		bool Document.MarkText(string Pattern, int Flags) => throw N.I;
-		bool Document.ReplaceText(string FindText, string ReplaceText, int Flags) => throw N.I;
+		DTE Document.DTE => throw StandIn.NotImplemented;
+		string Document.Kind => throw StandIn.NotImplemented;
+		Documents Document.Collection => throw StandIn.NotImplemented;
+		Window Document.ActiveWindow => throw StandIn.NotImplemented;
+		string Document.Name => throw StandIn.NotImplemented;
+		string Document.Path => throw StandIn.NotImplemented;
+		bool Document.ReadOnly { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		bool Document.Saved { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Windows Document.Windows => throw StandIn.NotImplemented;
+		ProjectItem Document.ProjectItem => throw StandIn.NotImplemented;
+		object Document.get_Extender(string ExtenderName) => throw StandIn.NotImplemented;
+		object Document.ExtenderNames => throw StandIn.NotImplemented;
+		string Document.ExtenderCATID => throw StandIn.NotImplemented;
+		int Document.IndentSize => throw StandIn.NotImplemented;
+		string Document.Language { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		int Document.TabSize => throw StandIn.NotImplemented;
+		string Document.Type => throw StandIn.NotImplemented;
+		void Document.Activate() => throw StandIn.NotImplemented;
+		void Document.Close(vsSaveChanges Save) => throw StandIn.NotImplemented;
+		Window Document.NewWindow() => throw StandIn.NotImplemented;
+		bool Document.Redo() => throw StandIn.NotImplemented;
+		bool Document.Undo() => throw StandIn.NotImplemented;
+		vsSaveStatus Document.Save(string FileName) => throw StandIn.NotImplemented;
+		object Document.Object(string ModelKind) => throw StandIn.NotImplemented;
+		void Document.PrintOut() => throw StandIn.NotImplemented;
+		void Document.ClearBookmarks() => throw StandIn.NotImplemented;
+		bool Document.MarkText(string Pattern, int Flags) => throw StandIn.NotImplemented;
+		bool Document.ReplaceText(string FindText, string ReplaceText, int Flags) => throw StandIn.NotImplemented;
 	}
 
 	/// <summary>
@@ -151,7 +151,7 @@ namespace VisualStudioStandIn
 			const int unsupported = (int)(vsFindOptions.vsFindOptionsRegularExpression | vsFindOptions.vsFindOptionsWildcards | vsFindOptions.vsFindOptionsMatchWholeWord);
 			if ((vsFindOptionsValue & unsupported) != 0)
 			{
-				throw N.I;
+				throw StandIn.NotImplemented;
 			}
 			if (string.IsNullOrEmpty(Pattern))
 			{
@@ -174,71 +174,71 @@ namespace VisualStudioStandIn
 		}
 
 		// Not part of the stand-in.
-		DTE EditPoint.DTE => throw N.I;
-		TextDocument EditPoint.Parent => throw N.I;
-		int EditPoint.Line => throw N.I;
-		int EditPoint.LineCharOffset => throw N.I;
-		int EditPoint.AbsoluteCharOffset => throw N.I;
-		int EditPoint.DisplayColumn => throw N.I;
-		bool EditPoint.AtEndOfDocument => throw N.I;
-		bool EditPoint.AtStartOfDocument => throw N.I;
-		bool EditPoint.AtEndOfLine => throw N.I;
-		bool EditPoint.AtStartOfLine => throw N.I;
-		int EditPoint.LineLength => throw N.I;
-		CodeElement EditPoint.get_CodeElement(vsCMElement Scope) => throw N.I;
-		bool EditPoint.EqualTo(TextPoint Point) => throw N.I;
-		bool EditPoint.LessThan(TextPoint Point) => throw N.I;
-		bool EditPoint.GreaterThan(TextPoint Point) => throw N.I;
-		bool EditPoint.TryToShow(vsPaneShowHow How, object PointOrCount) => throw N.I;
-		void EditPoint.CharLeft(int Count) => throw N.I;
-		void EditPoint.CharRight(int Count) => throw N.I;
-		void EditPoint.EndOfLine() => throw N.I;
-		void EditPoint.StartOfLine() => throw N.I;
-		void EditPoint.EndOfDocument() => throw N.I;
-		void EditPoint.StartOfDocument() => throw N.I;
-		void EditPoint.WordLeft(int Count) => throw N.I;
-		void EditPoint.WordRight(int Count) => throw N.I;
-		void EditPoint.LineUp(int Count) => throw N.I;
-		void EditPoint.LineDown(int Count) => throw N.I;
-		void EditPoint.MoveToPoint(TextPoint Point) => throw N.I;
-		void EditPoint.MoveToLineAndOffset(int Line, int Offset) => throw N.I;
-		void EditPoint.MoveToAbsoluteOffset(int Offset) => throw N.I;
-		void EditPoint.SetBookmark() => throw N.I;
-		void EditPoint.ClearBookmark() => throw N.I;
-		bool EditPoint.NextBookmark() => throw N.I;
-		bool EditPoint.PreviousBookmark() => throw N.I;
-		void EditPoint.PadToColumn(int Column) => throw N.I;
-		void EditPoint.InsertFromFile(string File) => throw N.I;
-		string EditPoint.GetText(object PointOrCount) => throw N.I;
-		string EditPoint.GetLines(int Start, int ExclusiveEnd) => throw N.I;
-		void EditPoint.Copy(object PointOrCount, bool Append) => throw N.I;
-		void EditPoint.Cut(object PointOrCount, bool Append) => throw N.I;
-		void EditPoint.Delete(object PointOrCount) => throw N.I;
-		void EditPoint.Paste() => throw N.I;
-		bool EditPoint.ReadOnly(object PointOrCount) => throw N.I;
-		bool EditPoint.FindPattern(string Pattern, int vsFindOptionsValue, ref EditPoint EndPoint, ref TextRanges Tags) => throw N.I;
-		void EditPoint.Indent(TextPoint Point, int Count) => throw N.I;
-		void EditPoint.Unindent(TextPoint Point, int Count) => throw N.I;
-		void EditPoint.OutlineSection(object PointOrCount) => throw N.I;
-		void EditPoint.ReplaceText(object PointOrCount, string Text, int Flags) => throw N.I;
-		void EditPoint.ChangeCase(object PointOrCount, vsCaseOptions How) => throw N.I;
-		void EditPoint.DeleteWhitespace(vsWhitespaceOptions Direction) => throw N.I;
-		DTE TextPoint.DTE => throw N.I;
-		TextDocument TextPoint.Parent => throw N.I;
-		int TextPoint.Line => throw N.I;
-		int TextPoint.LineCharOffset => throw N.I;
-		int TextPoint.AbsoluteCharOffset => throw N.I;
-		int TextPoint.DisplayColumn => throw N.I;
-		bool TextPoint.AtEndOfDocument => throw N.I;
-		bool TextPoint.AtStartOfDocument => throw N.I;
-		bool TextPoint.AtEndOfLine => throw N.I;
-		bool TextPoint.AtStartOfLine => throw N.I;
-		int TextPoint.LineLength => throw N.I;
-		CodeElement TextPoint.get_CodeElement(vsCMElement Scope) => throw N.I;
-		bool TextPoint.EqualTo(TextPoint Point) => throw N.I;
-		bool TextPoint.LessThan(TextPoint Point) => throw N.I;
-		bool TextPoint.GreaterThan(TextPoint Point) => throw N.I;
-		bool TextPoint.TryToShow(vsPaneShowHow How, object PointOrCount) => throw N.I;
+		DTE EditPoint.DTE => throw StandIn.NotImplemented;
+		TextDocument EditPoint.Parent => throw StandIn.NotImplemented;
+		int EditPoint.Line => throw StandIn.NotImplemented;
+		int EditPoint.LineCharOffset => throw StandIn.NotImplemented;
+		int EditPoint.AbsoluteCharOffset => throw StandIn.NotImplemented;
+		int EditPoint.DisplayColumn => throw StandIn.NotImplemented;
+		bool EditPoint.AtEndOfDocument => throw StandIn.NotImplemented;
+		bool EditPoint.AtStartOfDocument => throw StandIn.NotImplemented;
+		bool EditPoint.AtEndOfLine => throw StandIn.NotImplemented;
+		bool EditPoint.AtStartOfLine => throw StandIn.NotImplemented;
+		int EditPoint.LineLength => throw StandIn.NotImplemented;
+		CodeElement EditPoint.get_CodeElement(vsCMElement Scope) => throw StandIn.NotImplemented;
+		bool EditPoint.EqualTo(TextPoint Point) => throw StandIn.NotImplemented;
+		bool EditPoint.LessThan(TextPoint Point) => throw StandIn.NotImplemented;
+		bool EditPoint.GreaterThan(TextPoint Point) => throw StandIn.NotImplemented;
+		bool EditPoint.TryToShow(vsPaneShowHow How, object PointOrCount) => throw StandIn.NotImplemented;
+		void EditPoint.CharLeft(int Count) => throw StandIn.NotImplemented;
+		void EditPoint.CharRight(int Count) => throw StandIn.NotImplemented;
+		void EditPoint.EndOfLine() => throw StandIn.NotImplemented;
+		void EditPoint.StartOfLine() => throw StandIn.NotImplemented;
+		void EditPoint.EndOfDocument() => throw StandIn.NotImplemented;
+		void EditPoint.StartOfDocument() => throw StandIn.NotImplemented;
+		void EditPoint.WordLeft(int Count) => throw StandIn.NotImplemented;
+		void EditPoint.WordRight(int Count) => throw StandIn.NotImplemented;
+		void EditPoint.LineUp(int Count) => throw StandIn.NotImplemented;
+		void EditPoint.LineDown(int Count) => throw StandIn.NotImplemented;
+		void EditPoint.MoveToPoint(TextPoint Point) => throw StandIn.NotImplemented;
+		void EditPoint.MoveToLineAndOffset(int Line, int Offset) => throw StandIn.NotImplemented;
+		void EditPoint.MoveToAbsoluteOffset(int Offset) => throw StandIn.NotImplemented;
+		void EditPoint.SetBookmark() => throw StandIn.NotImplemented;
+		void EditPoint.ClearBookmark() => throw StandIn.NotImplemented;
+		bool EditPoint.NextBookmark() => throw StandIn.NotImplemented;
+		bool EditPoint.PreviousBookmark() => throw StandIn.NotImplemented;
+		void EditPoint.PadToColumn(int Column) => throw StandIn.NotImplemented;
+		void EditPoint.InsertFromFile(string File) => throw StandIn.NotImplemented;
+		string EditPoint.GetText(object PointOrCount) => throw StandIn.NotImplemented;
+		string EditPoint.GetLines(int Start, int ExclusiveEnd) => throw StandIn.NotImplemented;
+		void EditPoint.Copy(object PointOrCount, bool Append) => throw StandIn.NotImplemented;
+		void EditPoint.Cut(object PointOrCount, bool Append) => throw StandIn.NotImplemented;
+		void EditPoint.Delete(object PointOrCount) => throw StandIn.NotImplemented;
+		void EditPoint.Paste() => throw StandIn.NotImplemented;
+		bool EditPoint.ReadOnly(object PointOrCount) => throw StandIn.NotImplemented;
+		bool EditPoint.FindPattern(string Pattern, int vsFindOptionsValue, ref EditPoint EndPoint, ref TextRanges Tags) => throw StandIn.NotImplemented;
+		void EditPoint.Indent(TextPoint Point, int Count) => throw StandIn.NotImplemented;
+		void EditPoint.Unindent(TextPoint Point, int Count) => throw StandIn.NotImplemented;
+		void EditPoint.OutlineSection(object PointOrCount) => throw StandIn.NotImplemented;
+		void EditPoint.ReplaceText(object PointOrCount, string Text, int Flags) => throw StandIn.NotImplemented;
+		void EditPoint.ChangeCase(object PointOrCount, vsCaseOptions How) => throw StandIn.NotImplemented;
+		void EditPoint.DeleteWhitespace(vsWhitespaceOptions Direction) => throw StandIn.NotImplemented;
+		DTE TextPoint.DTE => throw StandIn.NotImplemented;
+		TextDocument TextPoint.Parent => throw StandIn.NotImplemented;
+		int TextPoint.Line => throw StandIn.NotImplemented;
+		int TextPoint.LineCharOffset => throw StandIn.NotImplemented;
+		int TextPoint.AbsoluteCharOffset => throw StandIn.NotImplemented;
+		int TextPoint.DisplayColumn => throw StandIn.NotImplemented;
+		bool TextPoint.AtEndOfDocument => throw StandIn.NotImplemented;
+		bool TextPoint.AtStartOfDocument => throw StandIn.NotImplemented;
+		bool TextPoint.AtEndOfLine => throw StandIn.NotImplemented;
+		bool TextPoint.AtStartOfLine => throw StandIn.NotImplemented;
+		int TextPoint.LineLength => throw StandIn.NotImplemented;
+		CodeElement TextPoint.get_CodeElement(vsCMElement Scope) => throw StandIn.NotImplemented;
+		bool TextPoint.EqualTo(TextPoint Point) => throw StandIn.NotImplemented;
+		bool TextPoint.LessThan(TextPoint Point) => throw StandIn.NotImplemented;
+		bool TextPoint.GreaterThan(TextPoint Point) => throw StandIn.NotImplemented;
+		bool TextPoint.TryToShow(vsPaneShowHow How, object PointOrCount) => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInTextSelection : TextSelection
@@ -291,70 +291,70 @@ namespace VisualStudioStandIn
 		}
 
 		// Not part of the stand-in.
-		DTE TextSelection.DTE => throw N.I;
-		TextDocument TextSelection.Parent => throw N.I;
-		VirtualPoint TextSelection.AnchorPoint => throw N.I;
-		VirtualPoint TextSelection.ActivePoint => throw N.I;
-		int TextSelection.AnchorColumn => throw N.I;
-		int TextSelection.BottomLine => throw N.I;
-		VirtualPoint TextSelection.BottomPoint => throw N.I;
-		int TextSelection.CurrentColumn => throw N.I;
-		int TextSelection.CurrentLine => throw N.I;
-		bool TextSelection.IsEmpty => throw N.I;
-		bool TextSelection.IsActiveEndGreater => throw N.I;
-		string TextSelection.Text { get => throw N.I; set => throw N.I; }
-		int TextSelection.TopLine => throw N.I;
-		VirtualPoint TextSelection.TopPoint => throw N.I;
-		TextPane TextSelection.TextPane => throw N.I;
-		vsSelectionMode TextSelection.Mode { get => throw N.I; set => throw N.I; }
-		TextRanges TextSelection.TextRanges => throw N.I;
-		void TextSelection.ChangeCase(vsCaseOptions How) => throw N.I;
-		void TextSelection.CharLeft(bool Extend, int Count) => throw N.I;
-		void TextSelection.CharRight(bool Extend, int Count) => throw N.I;
-		void TextSelection.ClearBookmark() => throw N.I;
-		void TextSelection.Collapse() => throw N.I;
-		void TextSelection.OutlineSection() => throw N.I;
-		void TextSelection.Copy() => throw N.I;
-		void TextSelection.Cut() => throw N.I;
-		void TextSelection.Paste() => throw N.I;
-		void TextSelection.Delete(int Count) => throw N.I;
-		void TextSelection.DeleteLeft(int Count) => throw N.I;
-		void TextSelection.DeleteWhitespace(vsWhitespaceOptions Direction) => throw N.I;
-		void TextSelection.EndOfLine(bool Extend) => throw N.I;
-		void TextSelection.StartOfLine(vsStartOfLineOptions Where, bool Extend) => throw N.I;
-		void TextSelection.EndOfDocument(bool Extend) => throw N.I;
-		void TextSelection.StartOfDocument(bool Extend) => throw N.I;
-		bool TextSelection.FindPattern(string Pattern, int vsFindOptionsValue, ref TextRanges Tags) => throw N.I;
-		bool TextSelection.ReplacePattern(string Pattern, string Replace, int vsFindOptionsValue, ref TextRanges Tags) => throw N.I;
-		bool TextSelection.FindText(string Pattern, int vsFindOptionsValue) => throw N.I;
-		bool TextSelection.ReplaceText(string Pattern, string Replace, int vsFindOptionsValue) => throw N.I;
-		void TextSelection.GotoLine(int Line, bool Select) => throw N.I;
-		void TextSelection.Indent(int Count) => throw N.I;
-		void TextSelection.Unindent(int Count) => throw N.I;
-		void TextSelection.InsertFromFile(string File) => throw N.I;
-		void TextSelection.LineDown(bool Extend, int Count) => throw N.I;
-		void TextSelection.LineUp(bool Extend, int Count) => throw N.I;
-		void TextSelection.MoveToPoint(TextPoint Point, bool Extend) => throw N.I;
-		void TextSelection.MoveToLineAndOffset(int Line, int Offset, bool Extend) => throw N.I;
-		void TextSelection.MoveToAbsoluteOffset(int Offset, bool Extend) => throw N.I;
-		void TextSelection.NewLine(int Count) => throw N.I;
-		void TextSelection.SetBookmark() => throw N.I;
-		bool TextSelection.NextBookmark() => throw N.I;
-		bool TextSelection.PreviousBookmark() => throw N.I;
-		void TextSelection.PadToColumn(int Column) => throw N.I;
-		void TextSelection.SelectAll() => throw N.I;
-		void TextSelection.SelectLine() => throw N.I;
-		void TextSelection.SwapAnchor() => throw N.I;
-		void TextSelection.Tabify() => throw N.I;
-		void TextSelection.Untabify() => throw N.I;
-		void TextSelection.WordLeft(bool Extend, int Count) => throw N.I;
-		void TextSelection.WordRight(bool Extend, int Count) => throw N.I;
-		void TextSelection.Backspace(int Count) => throw N.I;
-		void TextSelection.Cancel() => throw N.I;
-		void TextSelection.DestructiveInsert(string Text) => throw N.I;
-		void TextSelection.MoveTo(int Line, int Column, bool Extend) => throw N.I;
-		void TextSelection.MoveToDisplayColumn(int Line, int Column, bool Extend) => throw N.I;
-		void TextSelection.PageUp(bool Extend, int Count) => throw N.I;
-		void TextSelection.PageDown(bool Extend, int Count) => throw N.I;
+		DTE TextSelection.DTE => throw StandIn.NotImplemented;
+		TextDocument TextSelection.Parent => throw StandIn.NotImplemented;
+		VirtualPoint TextSelection.AnchorPoint => throw StandIn.NotImplemented;
+		VirtualPoint TextSelection.ActivePoint => throw StandIn.NotImplemented;
+		int TextSelection.AnchorColumn => throw StandIn.NotImplemented;
+		int TextSelection.BottomLine => throw StandIn.NotImplemented;
+		VirtualPoint TextSelection.BottomPoint => throw StandIn.NotImplemented;
+		int TextSelection.CurrentColumn => throw StandIn.NotImplemented;
+		int TextSelection.CurrentLine => throw StandIn.NotImplemented;
+		bool TextSelection.IsEmpty => throw StandIn.NotImplemented;
+		bool TextSelection.IsActiveEndGreater => throw StandIn.NotImplemented;
+		string TextSelection.Text { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		int TextSelection.TopLine => throw StandIn.NotImplemented;
+		VirtualPoint TextSelection.TopPoint => throw StandIn.NotImplemented;
+		TextPane TextSelection.TextPane => throw StandIn.NotImplemented;
+		vsSelectionMode TextSelection.Mode { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		TextRanges TextSelection.TextRanges => throw StandIn.NotImplemented;
+		void TextSelection.ChangeCase(vsCaseOptions How) => throw StandIn.NotImplemented;
+		void TextSelection.CharLeft(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.CharRight(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.ClearBookmark() => throw StandIn.NotImplemented;
+		void TextSelection.Collapse() => throw StandIn.NotImplemented;
+		void TextSelection.OutlineSection() => throw StandIn.NotImplemented;
+		void TextSelection.Copy() => throw StandIn.NotImplemented;
+		void TextSelection.Cut() => throw StandIn.NotImplemented;
+		void TextSelection.Paste() => throw StandIn.NotImplemented;
+		void TextSelection.Delete(int Count) => throw StandIn.NotImplemented;
+		void TextSelection.DeleteLeft(int Count) => throw StandIn.NotImplemented;
+		void TextSelection.DeleteWhitespace(vsWhitespaceOptions Direction) => throw StandIn.NotImplemented;
+		void TextSelection.EndOfLine(bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.StartOfLine(vsStartOfLineOptions Where, bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.EndOfDocument(bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.StartOfDocument(bool Extend) => throw StandIn.NotImplemented;
+		bool TextSelection.FindPattern(string Pattern, int vsFindOptionsValue, ref TextRanges Tags) => throw StandIn.NotImplemented;
+		bool TextSelection.ReplacePattern(string Pattern, string Replace, int vsFindOptionsValue, ref TextRanges Tags) => throw StandIn.NotImplemented;
+		bool TextSelection.FindText(string Pattern, int vsFindOptionsValue) => throw StandIn.NotImplemented;
+		bool TextSelection.ReplaceText(string Pattern, string Replace, int vsFindOptionsValue) => throw StandIn.NotImplemented;
+		void TextSelection.GotoLine(int Line, bool Select) => throw StandIn.NotImplemented;
+		void TextSelection.Indent(int Count) => throw StandIn.NotImplemented;
+		void TextSelection.Unindent(int Count) => throw StandIn.NotImplemented;
+		void TextSelection.InsertFromFile(string File) => throw StandIn.NotImplemented;
+		void TextSelection.LineDown(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.LineUp(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.MoveToPoint(TextPoint Point, bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.MoveToLineAndOffset(int Line, int Offset, bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.MoveToAbsoluteOffset(int Offset, bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.NewLine(int Count) => throw StandIn.NotImplemented;
+		void TextSelection.SetBookmark() => throw StandIn.NotImplemented;
+		bool TextSelection.NextBookmark() => throw StandIn.NotImplemented;
+		bool TextSelection.PreviousBookmark() => throw StandIn.NotImplemented;
+		void TextSelection.PadToColumn(int Column) => throw StandIn.NotImplemented;
+		void TextSelection.SelectAll() => throw StandIn.NotImplemented;
+		void TextSelection.SelectLine() => throw StandIn.NotImplemented;
+		void TextSelection.SwapAnchor() => throw StandIn.NotImplemented;
+		void TextSelection.Tabify() => throw StandIn.NotImplemented;
+		void TextSelection.Untabify() => throw StandIn.NotImplemented;
+		void TextSelection.WordLeft(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.WordRight(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.Backspace(int Count) => throw StandIn.NotImplemented;
+		void TextSelection.Cancel() => throw StandIn.NotImplemented;
+		void TextSelection.DestructiveInsert(string Text) => throw StandIn.NotImplemented;
+		void TextSelection.MoveTo(int Line, int Column, bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.MoveToDisplayColumn(int Line, int Column, bool Extend) => throw StandIn.NotImplemented;
+		void TextSelection.PageUp(bool Extend, int Count) => throw StandIn.NotImplemented;
+		void TextSelection.PageDown(bool Extend, int Count) => throw StandIn.NotImplemented;
 	}
 }

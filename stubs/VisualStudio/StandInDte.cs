@@ -10,11 +10,11 @@ using EnvDTE;
 namespace VisualStudioStandIn
 {
 	/// <summary>
-	/// N.I: the exception of the members that are not part of the stand-in.
+	/// The exception of the members that are not part of the stand-in.
 	/// </summary>
-	internal static class N
+	internal static class StandIn
 	{
-		internal static NotImplementedException I => new NotImplementedException("Not part of the Visual Studio stand-in.");
+		internal static NotImplementedException NotImplemented => new NotImplementedException("Not part of the Visual Studio stand-in.");
 	}
 
 	/// <summary>
@@ -73,47 +73,47 @@ namespace VisualStudioStandIn
 		object DTE.ActiveSolutionProjects => ActiveProject == null ? new object[0] : new object[] { ActiveProject };
 
 		// Not part of the stand-in.
-		string DTE.Name => throw N.I;
-		string DTE.FileName => throw N.I;
-		object DTE.CommandBars => throw N.I;
-		Windows DTE.Windows => throw N.I;
-		Events DTE.Events => throw N.I;
-		AddIns DTE.AddIns => throw N.I;
-		Window DTE.MainWindow => throw N.I;
-		Window DTE.ActiveWindow => throw N.I;
-		vsDisplay DTE.DisplayMode { get => throw N.I; set => throw N.I; }
-		Commands DTE.Commands => throw N.I;
-		Properties DTE.get_Properties(string Category, string Page) => throw N.I;
-		SelectedItems DTE.SelectedItems => throw N.I;
-		string DTE.CommandLineArguments => throw N.I;
-		bool DTE.get_IsOpenFile(string ViewKind, string FileName) => throw N.I;
-		DTE DTE.DTE => throw N.I;
-		int DTE.LocaleID => throw N.I;
-		WindowConfigurations DTE.WindowConfigurations => throw N.I;
-		Documents DTE.Documents => throw N.I;
-		Globals DTE.Globals => throw N.I;
-		StatusBar DTE.StatusBar => throw N.I;
-		bool DTE.UserControl { get => throw N.I; set => throw N.I; }
-		ObjectExtenders DTE.ObjectExtenders => throw N.I;
-		Find DTE.Find => throw N.I;
-		vsIDEMode DTE.Mode => throw N.I;
-		ItemOperations DTE.ItemOperations => throw N.I;
-		UndoContext DTE.UndoContext => throw N.I;
-		Macros DTE.Macros => throw N.I;
-		DTE DTE.MacrosIDE => throw N.I;
-		string DTE.RegistryRoot => throw N.I;
-		DTE DTE.Application => throw N.I;
-		ContextAttributes DTE.ContextAttributes => throw N.I;
-		SourceControl DTE.SourceControl => throw N.I;
-		bool DTE.SuppressUI { get => throw N.I; set => throw N.I; }
-		Debugger DTE.Debugger => throw N.I;
-		string DTE.Edition => throw N.I;
-		void DTE.Quit() => throw N.I;
-		object DTE.GetObject(string Name) => throw N.I;
-		Window DTE.OpenFile(string ViewKind, string FileName) => throw N.I;
-		void DTE.ExecuteCommand(string CommandName, string CommandArgs) => throw N.I;
-		wizardResult DTE.LaunchWizard(string VSZFile, ref object[] ContextParams) => throw N.I;
-		string DTE.SatelliteDllPath(string Path, string Name) => throw N.I;
+		string DTE.Name => throw StandIn.NotImplemented;
+		string DTE.FileName => throw StandIn.NotImplemented;
+		object DTE.CommandBars => throw StandIn.NotImplemented;
+		Windows DTE.Windows => throw StandIn.NotImplemented;
+		Events DTE.Events => throw StandIn.NotImplemented;
+		AddIns DTE.AddIns => throw StandIn.NotImplemented;
+		Window DTE.MainWindow => throw StandIn.NotImplemented;
+		Window DTE.ActiveWindow => throw StandIn.NotImplemented;
+		vsDisplay DTE.DisplayMode { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Commands DTE.Commands => throw StandIn.NotImplemented;
+		Properties DTE.get_Properties(string Category, string Page) => throw StandIn.NotImplemented;
+		SelectedItems DTE.SelectedItems => throw StandIn.NotImplemented;
+		string DTE.CommandLineArguments => throw StandIn.NotImplemented;
+		bool DTE.get_IsOpenFile(string ViewKind, string FileName) => throw StandIn.NotImplemented;
+		DTE DTE.DTE => throw StandIn.NotImplemented;
+		int DTE.LocaleID => throw StandIn.NotImplemented;
+		WindowConfigurations DTE.WindowConfigurations => throw StandIn.NotImplemented;
+		Documents DTE.Documents => throw StandIn.NotImplemented;
+		Globals DTE.Globals => throw StandIn.NotImplemented;
+		StatusBar DTE.StatusBar => throw StandIn.NotImplemented;
+		bool DTE.UserControl { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		ObjectExtenders DTE.ObjectExtenders => throw StandIn.NotImplemented;
+		Find DTE.Find => throw StandIn.NotImplemented;
+		vsIDEMode DTE.Mode => throw StandIn.NotImplemented;
+		ItemOperations DTE.ItemOperations => throw StandIn.NotImplemented;
+		UndoContext DTE.UndoContext => throw StandIn.NotImplemented;
+		Macros DTE.Macros => throw StandIn.NotImplemented;
+		DTE DTE.MacrosIDE => throw StandIn.NotImplemented;
+		string DTE.RegistryRoot => throw StandIn.NotImplemented;
+		DTE DTE.Application => throw StandIn.NotImplemented;
+		ContextAttributes DTE.ContextAttributes => throw StandIn.NotImplemented;
+		SourceControl DTE.SourceControl => throw StandIn.NotImplemented;
+		bool DTE.SuppressUI { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Debugger DTE.Debugger => throw StandIn.NotImplemented;
+		string DTE.Edition => throw StandIn.NotImplemented;
+		void DTE.Quit() => throw StandIn.NotImplemented;
+		object DTE.GetObject(string Name) => throw StandIn.NotImplemented;
+		Window DTE.OpenFile(string ViewKind, string FileName) => throw StandIn.NotImplemented;
+		void DTE.ExecuteCommand(string CommandName, string CommandArgs) => throw StandIn.NotImplemented;
+		wizardResult DTE.LaunchWizard(string VSZFile, ref object[] ContextParams) => throw StandIn.NotImplemented;
+		string DTE.SatelliteDllPath(string Path, string Name) => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInSolution : Solution
@@ -123,34 +123,34 @@ namespace VisualStudioStandIn
 		Projects _Solution.Projects => m_projects;
 
 		// Not part of the stand-in.
-		IEnumerator IEnumerable.GetEnumerator() => throw N.I;
-		DTE _Solution.DTE => throw N.I;
-		DTE _Solution.Parent => throw N.I;
-		int _Solution.Count => throw N.I;
-		string _Solution.FileName => throw N.I;
-		Properties _Solution.Properties => throw N.I;
-		bool _Solution.IsDirty { get => throw N.I; set => throw N.I; }
-		string _Solution.get_TemplatePath(string ProjectType) => throw N.I;
-		string _Solution.FullName => throw N.I;
-		bool _Solution.Saved { get => throw N.I; set => throw N.I; }
-		Globals _Solution.Globals => throw N.I;
-		AddIns _Solution.AddIns => throw N.I;
-		object _Solution.get_Extender(string ExtenderName) => throw N.I;
-		object _Solution.ExtenderNames => throw N.I;
-		string _Solution.ExtenderCATID => throw N.I;
-		bool _Solution.IsOpen => throw N.I;
-		SolutionBuild _Solution.SolutionBuild => throw N.I;
-		Project _Solution.Item(object index) => throw N.I;
-		IEnumerator _Solution.GetEnumerator() => throw N.I;
-		void _Solution.SaveAs(string FileName) => throw N.I;
-		Project _Solution.AddFromTemplate(string FileName, string Destination, string ProjectName, bool Exclusive) => throw N.I;
-		Project _Solution.AddFromFile(string FileName, bool Exclusive) => throw N.I;
-		void _Solution.Open(string FileName) => throw N.I;
-		void _Solution.Close(bool SaveFirst) => throw N.I;
-		void _Solution.Remove(Project proj) => throw N.I;
-		void _Solution.Create(string Destination, string Name) => throw N.I;
-		ProjectItem _Solution.FindProjectItem(string FileName) => throw N.I;
-		string _Solution.ProjectItemsTemplatePath(string ProjectKind) => throw N.I;
+		IEnumerator IEnumerable.GetEnumerator() => throw StandIn.NotImplemented;
+		DTE _Solution.DTE => throw StandIn.NotImplemented;
+		DTE _Solution.Parent => throw StandIn.NotImplemented;
+		int _Solution.Count => throw StandIn.NotImplemented;
+		string _Solution.FileName => throw StandIn.NotImplemented;
+		Properties _Solution.Properties => throw StandIn.NotImplemented;
+		bool _Solution.IsDirty { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		string _Solution.get_TemplatePath(string ProjectType) => throw StandIn.NotImplemented;
+		string _Solution.FullName => throw StandIn.NotImplemented;
+		bool _Solution.Saved { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Globals _Solution.Globals => throw StandIn.NotImplemented;
+		AddIns _Solution.AddIns => throw StandIn.NotImplemented;
+		object _Solution.get_Extender(string ExtenderName) => throw StandIn.NotImplemented;
+		object _Solution.ExtenderNames => throw StandIn.NotImplemented;
+		string _Solution.ExtenderCATID => throw StandIn.NotImplemented;
+		bool _Solution.IsOpen => throw StandIn.NotImplemented;
+		SolutionBuild _Solution.SolutionBuild => throw StandIn.NotImplemented;
+		Project _Solution.Item(object index) => throw StandIn.NotImplemented;
+		IEnumerator _Solution.GetEnumerator() => throw StandIn.NotImplemented;
+		void _Solution.SaveAs(string FileName) => throw StandIn.NotImplemented;
+		Project _Solution.AddFromTemplate(string FileName, string Destination, string ProjectName, bool Exclusive) => throw StandIn.NotImplemented;
+		Project _Solution.AddFromFile(string FileName, bool Exclusive) => throw StandIn.NotImplemented;
+		void _Solution.Open(string FileName) => throw StandIn.NotImplemented;
+		void _Solution.Close(bool SaveFirst) => throw StandIn.NotImplemented;
+		void _Solution.Remove(Project proj) => throw StandIn.NotImplemented;
+		void _Solution.Create(string Destination, string Name) => throw StandIn.NotImplemented;
+		ProjectItem _Solution.FindProjectItem(string FileName) => throw StandIn.NotImplemented;
+		string _Solution.ProjectItemsTemplatePath(string ProjectKind) => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInProjects : Projects
@@ -162,10 +162,10 @@ namespace VisualStudioStandIn
 		IEnumerator IEnumerable.GetEnumerator() => m_list.GetEnumerator();
 
 		// Not part of the stand-in.
-		DTE Projects.Parent => throw N.I;
-		DTE Projects.DTE => throw N.I;
-		Properties Projects.Properties => throw N.I;
-		string Projects.Kind => throw N.I;
-		Project Projects.Item(object index) => throw N.I;
+		DTE Projects.Parent => throw StandIn.NotImplemented;
+		DTE Projects.DTE => throw StandIn.NotImplemented;
+		Properties Projects.Properties => throw StandIn.NotImplemented;
+		string Projects.Kind => throw StandIn.NotImplemented;
+		Project Projects.Item(object index) => throw StandIn.NotImplemented;
 	}
 }

@@ -43,30 +43,30 @@ namespace VisualStudioStandIn
 
 		string Project.Name { get => m_name; set => m_name = value; }
 		// Some project kinds have no code model, and Visual Studio throws NotImplementedException then.
-		CodeModel Project.CodeModel => m_language == null ? throw N.I : new StandInCodeModel(m_language);
+		CodeModel Project.CodeModel => m_language == null ? throw StandIn.NotImplemented : new StandInCodeModel(m_language);
 		ConfigurationManager Project.ConfigurationManager => m_configurationManager;
 		// Visual Studio hands a VCProject for Visual C++, which is not a VSProject; the stand-in null.
 		object Project.Object => m_language == CodeModelLanguageConstants.vsCMLanguageVC ? null : m_vsProject;
 
 		// Not part of the stand-in.
-		string Project.FileName => throw N.I;
-		bool Project.IsDirty { get => throw N.I; set => throw N.I; }
-		Projects Project.Collection => throw N.I;
-		DTE Project.DTE => throw N.I;
-		string Project.Kind => throw N.I;
-		ProjectItems Project.ProjectItems => throw N.I;
-		Properties Project.Properties => throw N.I;
-		string Project.UniqueName => throw N.I;
-		object Project.get_Extender(string ExtenderName) => throw N.I;
-		object Project.ExtenderNames => throw N.I;
-		string Project.ExtenderCATID => throw N.I;
-		string Project.FullName => throw N.I;
-		bool Project.Saved { get => throw N.I; set => throw N.I; }
-		Globals Project.Globals => throw N.I;
-		ProjectItem Project.ParentProjectItem => throw N.I;
-		void Project.SaveAs(string NewFileName) => throw N.I;
-		void Project.Save(string FileName) => throw N.I;
-		void Project.Delete() => throw N.I;
+		string Project.FileName => throw StandIn.NotImplemented;
+		bool Project.IsDirty { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Projects Project.Collection => throw StandIn.NotImplemented;
+		DTE Project.DTE => throw StandIn.NotImplemented;
+		string Project.Kind => throw StandIn.NotImplemented;
+		ProjectItems Project.ProjectItems => throw StandIn.NotImplemented;
+		Properties Project.Properties => throw StandIn.NotImplemented;
+		string Project.UniqueName => throw StandIn.NotImplemented;
+		object Project.get_Extender(string ExtenderName) => throw StandIn.NotImplemented;
+		object Project.ExtenderNames => throw StandIn.NotImplemented;
+		string Project.ExtenderCATID => throw StandIn.NotImplemented;
+		string Project.FullName => throw StandIn.NotImplemented;
+		bool Project.Saved { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Globals Project.Globals => throw StandIn.NotImplemented;
+		ProjectItem Project.ParentProjectItem => throw StandIn.NotImplemented;
+		void Project.SaveAs(string NewFileName) => throw StandIn.NotImplemented;
+		void Project.Save(string FileName) => throw StandIn.NotImplemented;
+		void Project.Delete() => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInCodeModel : CodeModel
@@ -81,23 +81,23 @@ namespace VisualStudioStandIn
 		string CodeModel.Language => m_language;
 
 		// Not part of the stand-in.
-		DTE CodeModel.DTE => throw N.I;
-		Project CodeModel.Parent => throw N.I;
-		CodeElements CodeModel.CodeElements => throw N.I;
-		bool CodeModel.IsCaseSensitive => throw N.I;
-		CodeType CodeModel.CodeTypeFromFullName(string Name) => throw N.I;
-		CodeNamespace CodeModel.AddNamespace(string Name, object Location, object Position) => throw N.I;
-		CodeClass CodeModel.AddClass(string Name, object Location, object Position, object Bases, object ImplementedInterfaces, vsCMAccess Access) => throw N.I;
-		CodeInterface CodeModel.AddInterface(string Name, object Location, object Position, object Bases, vsCMAccess Access) => throw N.I;
-		CodeFunction CodeModel.AddFunction(string Name, object Location, vsCMFunction Kind, object Type, object Position, vsCMAccess Access) => throw N.I;
-		CodeVariable CodeModel.AddVariable(string Name, object Location, object Type, object Position, vsCMAccess Access) => throw N.I;
-		CodeStruct CodeModel.AddStruct(string Name, object Location, object Position, object Bases, object ImplementedInterfaces, vsCMAccess Access) => throw N.I;
-		CodeEnum CodeModel.AddEnum(string Name, object Location, object Position, object Bases, vsCMAccess Access) => throw N.I;
-		CodeDelegate CodeModel.AddDelegate(string Name, object Location, object Type, object Position, vsCMAccess Access) => throw N.I;
-		CodeAttribute CodeModel.AddAttribute(string Name, object Location, string Value, object Position) => throw N.I;
-		void CodeModel.Remove(object Element) => throw N.I;
-		bool CodeModel.IsValidID(string Name) => throw N.I;
-		CodeTypeRef CodeModel.CreateCodeTypeRef(object Type) => throw N.I;
+		DTE CodeModel.DTE => throw StandIn.NotImplemented;
+		Project CodeModel.Parent => throw StandIn.NotImplemented;
+		CodeElements CodeModel.CodeElements => throw StandIn.NotImplemented;
+		bool CodeModel.IsCaseSensitive => throw StandIn.NotImplemented;
+		CodeType CodeModel.CodeTypeFromFullName(string Name) => throw StandIn.NotImplemented;
+		CodeNamespace CodeModel.AddNamespace(string Name, object Location, object Position) => throw StandIn.NotImplemented;
+		CodeClass CodeModel.AddClass(string Name, object Location, object Position, object Bases, object ImplementedInterfaces, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeInterface CodeModel.AddInterface(string Name, object Location, object Position, object Bases, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeFunction CodeModel.AddFunction(string Name, object Location, vsCMFunction Kind, object Type, object Position, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeVariable CodeModel.AddVariable(string Name, object Location, object Type, object Position, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeStruct CodeModel.AddStruct(string Name, object Location, object Position, object Bases, object ImplementedInterfaces, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeEnum CodeModel.AddEnum(string Name, object Location, object Position, object Bases, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeDelegate CodeModel.AddDelegate(string Name, object Location, object Type, object Position, vsCMAccess Access) => throw StandIn.NotImplemented;
+		CodeAttribute CodeModel.AddAttribute(string Name, object Location, string Value, object Position) => throw StandIn.NotImplemented;
+		void CodeModel.Remove(object Element) => throw StandIn.NotImplemented;
+		bool CodeModel.IsValidID(string Name) => throw StandIn.NotImplemented;
+		CodeTypeRef CodeModel.CreateCodeTypeRef(object Type) => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInConfigurationManager : ConfigurationManager
@@ -107,21 +107,21 @@ namespace VisualStudioStandIn
 		Configuration ConfigurationManager.ActiveConfiguration => m_active;
 
 		// Not part of the stand-in.
-		DTE ConfigurationManager.DTE => throw N.I;
-		object ConfigurationManager.Parent => throw N.I;
-		int ConfigurationManager.Count => throw N.I;
-		object ConfigurationManager.ConfigurationRowNames => throw N.I;
-		object ConfigurationManager.PlatformNames => throw N.I;
-		object ConfigurationManager.SupportedPlatforms => throw N.I;
-		IEnumerator ConfigurationManager.GetEnumerator() => throw N.I;
-		Configuration ConfigurationManager.Item(object index, string Platform) => throw N.I;
-		Configurations ConfigurationManager.ConfigurationRow(string Name) => throw N.I;
-		Configurations ConfigurationManager.AddConfigurationRow(string NewName, string ExistingName, bool Propagate) => throw N.I;
-		void ConfigurationManager.DeleteConfigurationRow(string Name) => throw N.I;
-		Configurations ConfigurationManager.Platform(string Name) => throw N.I;
-		Configurations ConfigurationManager.AddPlatform(string NewName, string ExistingName, bool Propagate) => throw N.I;
-		void ConfigurationManager.DeletePlatform(string Name) => throw N.I;
-		IEnumerator IEnumerable.GetEnumerator() => throw N.I;
+		DTE ConfigurationManager.DTE => throw StandIn.NotImplemented;
+		object ConfigurationManager.Parent => throw StandIn.NotImplemented;
+		int ConfigurationManager.Count => throw StandIn.NotImplemented;
+		object ConfigurationManager.ConfigurationRowNames => throw StandIn.NotImplemented;
+		object ConfigurationManager.PlatformNames => throw StandIn.NotImplemented;
+		object ConfigurationManager.SupportedPlatforms => throw StandIn.NotImplemented;
+		IEnumerator ConfigurationManager.GetEnumerator() => throw StandIn.NotImplemented;
+		Configuration ConfigurationManager.Item(object index, string Platform) => throw StandIn.NotImplemented;
+		Configurations ConfigurationManager.ConfigurationRow(string Name) => throw StandIn.NotImplemented;
+		Configurations ConfigurationManager.AddConfigurationRow(string NewName, string ExistingName, bool Propagate) => throw StandIn.NotImplemented;
+		void ConfigurationManager.DeleteConfigurationRow(string Name) => throw StandIn.NotImplemented;
+		Configurations ConfigurationManager.Platform(string Name) => throw StandIn.NotImplemented;
+		Configurations ConfigurationManager.AddPlatform(string NewName, string ExistingName, bool Propagate) => throw StandIn.NotImplemented;
+		void ConfigurationManager.DeletePlatform(string Name) => throw StandIn.NotImplemented;
+		IEnumerator IEnumerable.GetEnumerator() => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInConfiguration : Configuration
@@ -131,20 +131,20 @@ namespace VisualStudioStandIn
 		Properties Configuration.Properties => m_properties;
 
 		// Not part of the stand-in.
-		DTE Configuration.DTE => throw N.I;
-		ConfigurationManager Configuration.Collection => throw N.I;
-		string Configuration.ConfigurationName => throw N.I;
-		string Configuration.PlatformName => throw N.I;
-		vsConfigurationType Configuration.Type => throw N.I;
-		object Configuration.Owner => throw N.I;
-		bool Configuration.IsBuildable => throw N.I;
-		bool Configuration.IsRunable => throw N.I;
-		bool Configuration.IsDeployable => throw N.I;
-		object Configuration.Object => throw N.I;
-		object Configuration.get_Extender(string ExtenderName) => throw N.I;
-		object Configuration.ExtenderNames => throw N.I;
-		string Configuration.ExtenderCATID => throw N.I;
-		OutputGroups Configuration.OutputGroups => throw N.I;
+		DTE Configuration.DTE => throw StandIn.NotImplemented;
+		ConfigurationManager Configuration.Collection => throw StandIn.NotImplemented;
+		string Configuration.ConfigurationName => throw StandIn.NotImplemented;
+		string Configuration.PlatformName => throw StandIn.NotImplemented;
+		vsConfigurationType Configuration.Type => throw StandIn.NotImplemented;
+		object Configuration.Owner => throw StandIn.NotImplemented;
+		bool Configuration.IsBuildable => throw StandIn.NotImplemented;
+		bool Configuration.IsRunable => throw StandIn.NotImplemented;
+		bool Configuration.IsDeployable => throw StandIn.NotImplemented;
+		object Configuration.Object => throw StandIn.NotImplemented;
+		object Configuration.get_Extender(string ExtenderName) => throw StandIn.NotImplemented;
+		object Configuration.ExtenderNames => throw StandIn.NotImplemented;
+		string Configuration.ExtenderCATID => throw StandIn.NotImplemented;
+		OutputGroups Configuration.OutputGroups => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInProperties : Properties
@@ -156,11 +156,11 @@ namespace VisualStudioStandIn
 		Property Properties.Item(object index) => index is string name && m_values.ContainsKey(name) ? new StandInProperty(this, name) : throw new ArgumentException("No property " + index);
 
 		// Not part of the stand-in.
-		object Properties.Application => throw N.I;
-		object Properties.Parent => throw N.I;
-		DTE Properties.DTE => throw N.I;
-		IEnumerator Properties.GetEnumerator() => throw N.I;
-		IEnumerator IEnumerable.GetEnumerator() => throw N.I;
+		object Properties.Application => throw StandIn.NotImplemented;
+		object Properties.Parent => throw StandIn.NotImplemented;
+		DTE Properties.DTE => throw StandIn.NotImplemented;
+		IEnumerator Properties.GetEnumerator() => throw StandIn.NotImplemented;
+		IEnumerator IEnumerable.GetEnumerator() => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInProperty : Property
@@ -179,14 +179,14 @@ namespace VisualStudioStandIn
 		void Property.let_Value(object lppvReturn) => m_parent.m_values[m_name] = lppvReturn;
 
 		// Not part of the stand-in.
-		object Property.get_IndexedValue(object Index1, object Index2, object Index3, object Index4) => throw N.I;
-		void Property.set_IndexedValue(object Index1, object Index2, object Index3, object Index4, object value) => throw N.I;
-		short Property.NumIndices => throw N.I;
-		object Property.Application => throw N.I;
-		Properties Property.Parent => throw N.I;
-		Properties Property.Collection => throw N.I;
-		object Property.Object { get => throw N.I; set => throw N.I; }
-		DTE Property.DTE => throw N.I;
+		object Property.get_IndexedValue(object Index1, object Index2, object Index3, object Index4) => throw StandIn.NotImplemented;
+		void Property.set_IndexedValue(object Index1, object Index2, object Index3, object Index4, object value) => throw StandIn.NotImplemented;
+		short Property.NumIndices => throw StandIn.NotImplemented;
+		object Property.Application => throw StandIn.NotImplemented;
+		Properties Property.Parent => throw StandIn.NotImplemented;
+		Properties Property.Collection => throw StandIn.NotImplemented;
+		object Property.Object { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		DTE Property.DTE => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInVSProject : VSProject
@@ -196,21 +196,21 @@ namespace VisualStudioStandIn
 		References VSProject.References => m_references;
 
 		// Not part of the stand-in.
-		BuildManager VSProject.BuildManager => throw N.I;
-		DTE VSProject.DTE => throw N.I;
-		Project VSProject.Project => throw N.I;
-		ProjectItem VSProject.WebReferencesFolder => throw N.I;
-		string VSProject.TemplatePath => throw N.I;
-		bool VSProject.WorkOffline { get => throw N.I; set => throw N.I; }
-		Imports VSProject.Imports => throw N.I;
-		VSProjectEvents VSProject.Events => throw N.I;
-		ProjectItem VSProject.CreateWebReferencesFolder() => throw N.I;
-		ProjectItem VSProject.AddWebReference(string bstrUrl) => throw N.I;
-		void VSProject.Refresh() => throw N.I;
-		void VSProject.CopyProject(string bstrDestFolder, string bstrDestUNCPath, prjCopyProjectOption copyProjectOption, string bstrUsername, string bstrPassword) => throw N.I;
-		void VSProject.Exec(prjExecCommand command, int bSuppressUI, object varIn, out object pVarOut) => throw N.I;
-		void VSProject.GenerateKeyPairFiles(string strPublicPrivateFile, string strPublicOnlyFile) => throw N.I;
-		string VSProject.GetUniqueFilename(object pDispatch, string bstrRoot, string bstrDesiredExt) => throw N.I;
+		BuildManager VSProject.BuildManager => throw StandIn.NotImplemented;
+		DTE VSProject.DTE => throw StandIn.NotImplemented;
+		Project VSProject.Project => throw StandIn.NotImplemented;
+		ProjectItem VSProject.WebReferencesFolder => throw StandIn.NotImplemented;
+		string VSProject.TemplatePath => throw StandIn.NotImplemented;
+		bool VSProject.WorkOffline { get => throw StandIn.NotImplemented; set => throw StandIn.NotImplemented; }
+		Imports VSProject.Imports => throw StandIn.NotImplemented;
+		VSProjectEvents VSProject.Events => throw StandIn.NotImplemented;
+		ProjectItem VSProject.CreateWebReferencesFolder() => throw StandIn.NotImplemented;
+		ProjectItem VSProject.AddWebReference(string bstrUrl) => throw StandIn.NotImplemented;
+		void VSProject.Refresh() => throw StandIn.NotImplemented;
+		void VSProject.CopyProject(string bstrDestFolder, string bstrDestUNCPath, prjCopyProjectOption copyProjectOption, string bstrUsername, string bstrPassword) => throw StandIn.NotImplemented;
+		void VSProject.Exec(prjExecCommand command, int bSuppressUI, object varIn, out object pVarOut) => throw StandIn.NotImplemented;
+		void VSProject.GenerateKeyPairFiles(string strPublicPrivateFile, string strPublicOnlyFile) => throw StandIn.NotImplemented;
+		string VSProject.GetUniqueFilename(object pDispatch, string bstrRoot, string bstrDesiredExt) => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInReferences : References
@@ -229,13 +229,13 @@ namespace VisualStudioStandIn
 		IEnumerator IEnumerable.GetEnumerator() => m_added.GetEnumerator();
 
 		// Not part of the stand-in.
-		DTE References.DTE => throw N.I;
-		object References.Parent => throw N.I;
-		Project References.ContainingProject => throw N.I;
-		Reference References.Item(object index) => throw N.I;
-		Reference References.Find(string bstrIdentity) => throw N.I;
-		Reference References.AddActiveX(string bstrTypeLibGuid, int lMajorVer, int lMinorVer, int lLocaleId, string bstrWrapperTool) => throw N.I;
-		Reference References.AddProject(Project pProject) => throw N.I;
+		DTE References.DTE => throw StandIn.NotImplemented;
+		object References.Parent => throw StandIn.NotImplemented;
+		Project References.ContainingProject => throw StandIn.NotImplemented;
+		Reference References.Item(object index) => throw StandIn.NotImplemented;
+		Reference References.Find(string bstrIdentity) => throw StandIn.NotImplemented;
+		Reference References.AddActiveX(string bstrTypeLibGuid, int lMajorVer, int lMinorVer, int lLocaleId, string bstrWrapperTool) => throw StandIn.NotImplemented;
+		Reference References.AddProject(Project pProject) => throw StandIn.NotImplemented;
 	}
 
 	internal class StandInReference : Reference
@@ -253,24 +253,24 @@ namespace VisualStudioStandIn
 		bool Reference.CopyLocal { get => m_copyLocal; set => m_copyLocal = value; }
 
 		// Not part of the stand-in.
-		DTE Reference.DTE => throw N.I;
-		References Reference.Collection => throw N.I;
-		Project Reference.ContainingProject => throw N.I;
-		prjReferenceType Reference.Type => throw N.I;
-		string Reference.Identity => throw N.I;
-		string Reference.Description => throw N.I;
-		string Reference.Culture => throw N.I;
-		int Reference.MajorVersion => throw N.I;
-		int Reference.MinorVersion => throw N.I;
-		int Reference.RevisionNumber => throw N.I;
-		int Reference.BuildNumber => throw N.I;
-		bool Reference.StrongName => throw N.I;
-		Project Reference.SourceProject => throw N.I;
-		object Reference.get_Extender(string ExtenderName) => throw N.I;
-		object Reference.ExtenderNames => throw N.I;
-		string Reference.ExtenderCATID => throw N.I;
-		string Reference.PublicKeyToken => throw N.I;
-		string Reference.Version => throw N.I;
-		void Reference.Remove() => throw N.I;
+		DTE Reference.DTE => throw StandIn.NotImplemented;
+		References Reference.Collection => throw StandIn.NotImplemented;
+		Project Reference.ContainingProject => throw StandIn.NotImplemented;
+		prjReferenceType Reference.Type => throw StandIn.NotImplemented;
+		string Reference.Identity => throw StandIn.NotImplemented;
+		string Reference.Description => throw StandIn.NotImplemented;
+		string Reference.Culture => throw StandIn.NotImplemented;
+		int Reference.MajorVersion => throw StandIn.NotImplemented;
+		int Reference.MinorVersion => throw StandIn.NotImplemented;
+		int Reference.RevisionNumber => throw StandIn.NotImplemented;
+		int Reference.BuildNumber => throw StandIn.NotImplemented;
+		bool Reference.StrongName => throw StandIn.NotImplemented;
+		Project Reference.SourceProject => throw StandIn.NotImplemented;
+		object Reference.get_Extender(string ExtenderName) => throw StandIn.NotImplemented;
+		object Reference.ExtenderNames => throw StandIn.NotImplemented;
+		string Reference.ExtenderCATID => throw StandIn.NotImplemented;
+		string Reference.PublicKeyToken => throw StandIn.NotImplemented;
+		string Reference.Version => throw StandIn.NotImplemented;
+		void Reference.Remove() => throw StandIn.NotImplemented;
 	}
 }
