@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Agilent.TMToolkit.VSWizards.Tests
 {
-	// Issue 4: creating a session with no Visual Studio, from the session type page to Finish.
+	// Creating a session with no Visual Studio, from the session type page to Finish.
 	public class CreateSessionTests
 	{
 		const string Wrappers = "Agilent.TMFramework.InstrumentDriverInterop.";

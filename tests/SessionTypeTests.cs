@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Agilent.TMToolkit.VSWizards.Tests
 {
-	// Issue 3: the wizard opens for a hardware asset and chooses a session type.
+	// The wizard opens for a hardware asset and chooses a session type.
 	public class SessionTypeTests
 	{
 		static WizardHarness OpenSample(string asset, string model)

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Agilent.TMToolkit.VSWizards.Tests
 {
-	// Issue 5: the wizard with Visual Studio (the stand-in) as host.
+	// The wizard with Visual Studio (the stand-in) as host.
 	public class VisualStudioHostTests
 	{
 		const string CS = CodeModelLanguageConstants.vsCMLanguageCSharp;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Agilent.TMToolkit.VSWizards.Tests
 {
-	// Issue 6: wrapping a VXIplug&play or IVI-C driver that has no wrapper yet, with Visual
+	// Wrapping a VXIplug&play or IVI-C driver that has no wrapper yet, with Visual
 	// Studio (the stand-in) as host.
 	public class WrapTests
 	{
